@@ -1,0 +1,137 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace LorleDex
+{
+    public abstract class UserConfig
+    {
+        private const string CONFIG_FILE = "UserConfig.json";
+
+        private static Dictionary<string, object> _dict = null;
+
+        private static Dictionary<string, object> dict
+        {
+            get
+            {
+                if (_dict == null)
+                {
+                    LoadUserConfig();
+                }
+                return _dict;
+            }
+        }
+
+        public static int GetItem(string name, int val)
+        {
+            if (!dict.ContainsKey(name))
+            {
+                return val;
+            }
+            if (dict[name] is int)
+            {
+                return (int)dict[name];
+            }
+            int result = 0;
+            try
+            {
+                result = (int)(long)dict[name];
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: {0}", ex.Message);
+                result = val;
+            }
+            return result;
+        }
+
+        public static T GetItem<T>(string name, T val)
+        {
+            if (!dict.ContainsKey(name))
+            {
+                return val;
+            }
+            if (dict[name] is T)
+            {
+                return (T)dict[name];
+            }
+            if (typeof(T).IsEnum)
+            {
+                try
+                {
+                    int num = (int)(long)dict[name];
+                    if (Enum.IsDefined(typeof(T), num))
+                    {
+                        return (T)Enum.ToObject(typeof(T), num);
+                    }
+                    return val;
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Exception: {0}", ex.Message);
+                    return val;
+                }
+            }
+            return val;
+        }
+
+        public static void SetItem<T>(string name, T val)
+        {
+            dict[name] = val;
+            SaveUserConfig();
+        }
+
+        private static void LoadUserConfig()
+        {
+            string configFile = GetConfigFile();
+            string json;
+            try
+            {
+                using (StreamReader streamReader = File.OpenText(configFile))
+                {
+                    json = streamReader.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("UserConfig.LoadUserConfig: {0}", ex.Message);
+                json = "";
+            }
+            if (json == null || json == "")
+            {
+                json = "{}";
+            }
+            try
+            {
+                _dict = JsonConvert.DeserializeObject<Dictionary<string, object>>(json, new JsonSerializerSettings
+                {
+                    TypeNameHandling = TypeNameHandling.Auto
+                });
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("UserConfig.LoadUserConfig: {0}", ex.Message);
+                _dict = new Dictionary<string, object>();
+            }
+        }
+
+        private static void SaveUserConfig()
+        {
+            string configFile = GetConfigFile();
+            using (StreamWriter streamWriter = File.CreateText(configFile))
+            {
+                string value = JsonConvert.SerializeObject(_dict, Formatting.Indented, new JsonSerializerSettings
+                {
+                    TypeNameHandling = TypeNameHandling.Auto
+                });
+                streamWriter.WriteLine(value);
+            }
+        }
+
+        private static string GetConfigFile()
+        {
+            return Environment.CurrentDirectory + "\\UserConfig.json";
+        }
+    }
+}
