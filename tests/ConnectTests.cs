@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Threading;
+using System.Windows.Forms;
+using Renriria.UsbUtil;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// ConnectHelper and PipeServer against a named-pipe client that plays the USB helper.
+    /// </summary>
+    public class ConnectTests
+    {
+        static DeviceType Connect(byte model, out bool connected)
+        {
+            var pipe = new PipeServer();
+            DeviceType device;
+            using (var toServer = new NamedPipeClientStream(".", pipe.Name + "_1", PipeDirection.Out))
+            using (var fromServer = new NamedPipeClientStream(".", pipe.Name + "_0", PipeDirection.In))
+            {
+                fromServer.Connect(5000);
+                toServer.Connect(5000);
+                var helper = new Thread(() =>
+                {
+                    var header = new byte[4];
+                    try
+                    {
+                        while (fromServer.Read(header, 0, 4) == 4)
+                        {
+                            var data = new byte[header[2] + header[3] * 256];
+                            fromServer.Read(data, 0, data.Length);
+                            byte[] reply = header[0] == (byte)PacketType.ConnectInfo
+                                ? new byte[] { 1 }
+                                : new byte[] { 0xE9, 0, 1, model, 0, (byte)(0xEA + model), 13, 10 };
+                            var frame = new byte[4 + reply.Length];
+                            frame[0] = header[0]; frame[1] = header[1]; frame[2] = (byte)reply.Length;
+                            reply.CopyTo(frame, 4);
+                            toServer.Write(frame, 0, frame.Length);
+                        }
+                    }
+                    catch (IOException) { }
+                }) { IsBackground = true };
+                helper.Start();
+
+                var connect = new ConnectHelper(pipe);
+                var until = DateTime.Now.AddSeconds(5);
+                while (!connect.IsProcessorConnected && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                connected = connect.Connected;
+                device = connect.Device;
+            }
+            // The helper has closed its ends, so the server's read thread has ended before Destroy.
+            Thread.Sleep(100);
+            pipe.Destroy();
+            return device;
+        }
+
+        [Fact]
+        public void HelperIdentifiesTheProcessor()
+        {
+            Assert.Equal(DeviceType.KS600Plus, Connect(5, out bool connected));
+            Assert.True(connected);
+        }
+
+        [Fact]
+        public void UnknownModelByteLeavesDeviceInvalid()
+        {
+            Assert.Equal(DeviceType.Invalid, Connect(9, out bool connected));
+            Assert.True(connected);
+        }
+    }
+}
