@@ -141,7 +141,7 @@ namespace Renriria.UsbUtil
             if (StatusChanged != null) StatusChanged();
         }
 
-        private bool TryParseEnum<T>(object enumValue, out T retVal)
+        public static bool TryParseEnum<T>(object enumValue, out T retVal)
         {
             if (Enum.IsDefined(typeof(T), enumValue) == false)
             {
@@ -152,7 +152,7 @@ namespace Renriria.UsbUtil
             return true;
         }
 
-        private PipePacket GenPacket(PacketType type, byte tag, byte[] data)
+        public static PipePacket GenPacket(PacketType type, byte tag, byte[] data)
         {
             PipePacket packet = new PipePacket();
             packet.type = (byte)type;
@@ -165,7 +165,7 @@ namespace Renriria.UsbUtil
         /// <summary>
         /// Command frame layout: marker, device id, command, two data bytes, checksum, then CR LF.
         /// </summary>
-        private PipePacket GenProcessorCommandPacket(byte tag, byte deviceId, byte cmd, byte data0, byte data1)
+        public static PipePacket GenProcessorCommandPacket(byte tag, byte deviceId, byte cmd, byte data0, byte data1)
         {
             byte[] command = new byte[8];
             command[0] = 0xE9;
@@ -185,7 +185,7 @@ namespace Renriria.UsbUtil
         /// <summary>
         /// The end index is inclusive, and byte addition wraps silently on overflow.
         /// </summary>
-        private byte CalcSum(byte[] data, int start, int end)
+        public static byte CalcSum(byte[] data, int start, int end)
         {
             byte sum = 0;
             for (int i = start; i <= end; i++)

@@ -197,9 +197,8 @@ namespace LorleDex
 
         private Dictionary<string, string> GetModuleInfo(string file)
         {
-            LEDChipEncapsulationLib.ChipInterface chip = (LEDChipEncapsulationLib.ChipInterface)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DAB1B2BB-783A-44E6-92AE-4A2FE05FA7A8")));
+            LEDChipEncapsulationLib.ChipInterface chip = new LEDChipEncapsulationLib.ChipInterface();
             string xml = chip.GetModelTemplateInfo(file, 1);
-            Marshal.ReleaseComObject(chip);
 
             Dictionary<string, string> rst = new Dictionary<string, string>();
 

@@ -464,9 +464,9 @@ namespace LorleDex
                         {
                             int fx = GetAlignX(node.x);
                             int fy = GetAlignY(node.y);
-                            Rect rect = Rect.Create(fx, fy, node.w, node.h);
+                            Rect target = Rect.Create(fx, fy, node.w, node.h);
 
-                            DrawTargetGrid(g, rect);
+                            DrawTargetGrid(g, target);
                         }
                     }
                     // 绘制高层矩形

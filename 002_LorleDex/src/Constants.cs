@@ -46,5 +46,6 @@ namespace LorleDex
         public static readonly string UpgradeVcsPassword = "<upgrade-password>";
         public static readonly int SaveVcsBoxTime = 3000; //发送EEPROM数据后等待时间，时间长，不同设备设置不一样比较稳妥
         public static readonly int MaxBoxDataSize = 262144;        //发送Box数据缓冲区上限256K
+        public static readonly int DefaultWaitTime = 1000;          //发送卡指令默认超时(ms)，与SendCardController默认值相同
     }
 }

@@ -15,24 +15,18 @@ namespace LorleDex
 
         public static Dictionary<string, string> GetModuleInfo(string file)
         {
-            ChipInterface ci = (ChipInterface)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                 new Guid("DAB1B2BB-783A-44E6-92AE-4A2FE05FA7A8")));
+            ChipInterface ci = new ChipInterface();
             // The second argument picks the template kind: 1 is used here for module files and 0
             // in GetBoxInfo for cabinet files.
             var xml = ci.GetModelTemplateInfo(file, 1);
-            // The COM object is released right after a single call, so each helper creates its own
-            // instance.
-            Marshal.ReleaseComObject(ci);
 
             return ParseChipXml(xml);
         }
 
         public static Dictionary<string, string> GetBoxInfo(string file)
         {
-            ChipInterface ci = (ChipInterface)Activator.CreateInstance(Type.GetTypeFromCLSID(
-               new Guid("DAB1B2BB-783A-44E6-92AE-4A2FE05FA7A8")));
+            ChipInterface ci = new ChipInterface();
             var xml = ci.GetModelTemplateInfo(file, 0);
-            Marshal.ReleaseComObject(ci);
 
             return ParseChipXml(xml);
         }
@@ -126,7 +120,7 @@ namespace LorleDex
             return false;
         }
 
-        private static bool UpdateBDT(string bdt, DisplayEffect effect)
+        public static bool UpdateBDT(string bdt, DisplayEffect effect)
         {
             var xml = CreateEffectXml(effect);
             string result = "";
@@ -135,10 +129,8 @@ namespace LorleDex
             // UpdateBDT call actually produced output.
             File.Delete(file2);
 
-            ChipInterface ci = (ChipInterface)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                 new Guid("DAB1B2BB-783A-44E6-92AE-4A2FE05FA7A8")));
+            ChipInterface ci = new ChipInterface();
             ci.UpdateBDT(xml, bdt, file2, out result);
-            Marshal.ReleaseComObject(ci);
             if (!Util.ParseComResult(result))
             {
                 return false;

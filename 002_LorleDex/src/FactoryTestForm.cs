@@ -249,7 +249,7 @@ namespace LorleDex
 
         private void SetScreenRect(int width, int height, Callback cb)
         {
-            Renriria.UsbUtil.Rect rect = Renriria.UsbUtil.Rect.Create(0, 0, width, height);
+            Rect rect = Rect.Create(0, 0, width, height);
             sendcard.SetVcmDisplayRect(rect, cb, 1000);
         }
 
@@ -259,7 +259,7 @@ namespace LorleDex
             // empty rect list rather than being skipped.
             for(int port = 0; port < 4; port++)
             {
-                List<Renriria.UsbUtil.Rect> rects = new List<Renriria.UsbUtil.Rect>();
+                List<Rect> rects = new List<Rect>();
                 if (layout.ContainsKey(port))
                 {
                     var nodes = layout[port];
@@ -356,7 +356,7 @@ namespace LorleDex
             cb(true, "");
         }
 
-        private Renriria.UsbUtil.Rect GetWindowRect(List<BoxNode> nodes)
+        private Rect GetWindowRect(List<BoxNode> nodes)
         {
             // The minimum starts at 4096 and the maximum at 0. An empty list therefore yields
             // Rect(4096, 4096, -4096, -4096). A coordinate of 4096 or more never lowers the
@@ -387,21 +387,21 @@ namespace LorleDex
             // vertically, give Rect(0, 0, 256, 128).
             int width = maxX - minX;
             int height = maxY - minY;
-            return Renriria.UsbUtil.Rect.Create(minX, minY, width, height);
+            return Rect.Create(minX, minY, width, height);
         }
 
         /// <summary>
         /// This overload is the same as the BoxNode one above but takes plain rects. Edits to one
         /// usually belong in both.
         /// </summary>
-        private void SetWindowRect(Dictionary<int, List<Renriria.UsbUtil.Rect>> layout, Callback cb)
+        private void SetWindowRect(Dictionary<int, List<Rect>> layout, Callback cb)
         {
             for(int port = 0; port < 4; port++)
             {
-                List<Renriria.UsbUtil.Rect> rects = new List<Renriria.UsbUtil.Rect>();
+                List<Rect> rects = new List<Rect>();
                 if (layout.ContainsKey(port))
                 {
-                    List<Renriria.UsbUtil.Rect> nodes = layout[port];
+                    List<Rect> nodes = layout[port];
                     var rect = GetWindowRect(nodes);
                     rects.Add(rect);
                 }
@@ -454,13 +454,13 @@ namespace LorleDex
         /// Positions here use each rect's x and y relative to the port window, with the same
         /// per-card wait and stop-on-first-error as the BoxNode version.
         /// </summary>
-        private void SetVcsPos(Dictionary<int, List<Renriria.UsbUtil.Rect>> layout, bool toFlash, Callback cb)
+        private void SetVcsPos(Dictionary<int, List<Rect>> layout, bool toFlash, Callback cb)
         {
             string msg = "";
             foreach (var item in layout)
             {
                 var port = item.Key;
-                List<Renriria.UsbUtil.Rect> nodes = item.Value;
+                List<Rect> nodes = item.Value;
                 var rect = GetWindowRect(nodes);
                 for (int i = 0; i < nodes.Count; i++)
                 {
@@ -492,7 +492,7 @@ namespace LorleDex
             cb(true, "");
         }
 
-        private Renriria.UsbUtil.Rect GetWindowRect(List<Renriria.UsbUtil.Rect> rects)
+        private Rect GetWindowRect(List<Rect> rects)
         {
             // The bounds come from x0/y0 for the top-left and x1/y1 for the bottom-right. The 4096
             // and 0 starting values behave as in the BoxNode overload.
@@ -520,7 +520,7 @@ namespace LorleDex
             }
             int width = maxX - minX;
             int height = maxY - minY;
-            return Renriria.UsbUtil.Rect.Create(minX, minY, width, height);
+            return Rect.Create(minX, minY, width, height);
         }
     }
 }

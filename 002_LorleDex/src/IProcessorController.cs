@@ -167,8 +167,6 @@ namespace LorleDex {
         Cancel,
     }
 
-    public delegate bool TextValidator(string text);
-
     public interface IProcessorController {
 
         /// <summary>

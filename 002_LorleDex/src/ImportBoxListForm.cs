@@ -49,7 +49,7 @@ namespace LorleDex {
           writing = false;
           btnWrite.Text = "导入";
           switch (r) {
-            case OperationResult.OK:
+            case OperationResult.Success:
               Util.ShowInfoMessage("写入数据成功", "提示", MessageBoxIcon.Information);
               break;
             case OperationResult.Error:

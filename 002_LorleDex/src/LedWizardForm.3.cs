@@ -1,5 +1,4 @@
 using Ionic.Zip;
-using KSys.UIComponents;
 using Renriria.UsbUtil;
 using Newtonsoft.Json;
 using System;

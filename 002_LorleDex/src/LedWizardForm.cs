@@ -322,7 +322,7 @@ namespace LorleDex
                 }
                 else
                 {
-                    SendBoxData(s);
+                    SendBoxData(s, true);
                     
                 }
             }

@@ -153,7 +153,7 @@ namespace LorleDex
             else
             {
                 status = "已连接";
-                if (conn.Device != DeviceType.None)
+                if (conn.Device != DeviceType.Invalid)
                 {
                     status += ": " + conn.Device;
                 }
@@ -513,7 +513,45 @@ namespace LorleDex
 
         private void menuExportBoxList_ItemClick(object sender, ItemClickEventArgs e)
         {
-
+            if (!conn.IsProcessorConnected)
+            {
+                Util.ShowErrorMessage("未连接设备", "错误", MessageBoxIcon.Hand);
+                return;
+            }
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = "箱体文件列表(*.blst)|*.blst";
+            dlg.FilterIndex = 0;
+            dlg.RestoreDirectory = true;
+            if (dlg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            // The whole box list area is read. BoxList then keeps only the header, index and data
+            // it names, so the file holds exactly what ImportBoxListForm would write back.
+            byte[] data = new byte[Constants.BoxListMaxSize];
+            FlashController flash = new FlashController(pipe);
+            var task = new Task((cb) => {
+                flash.ReadOver += (r) => {
+                    cb(r == OperationResult.Success, r == OperationResult.Timeout ? "超时" : "通信错误");
+                };
+                flash.ReadData(Constants.BoxListAddr, data);
+            }, "");
+            string msg;
+            bool ok = Util.RunSingleTask(this, "正在读取箱体文件列表...", task, out msg);
+            flash.Destroy();
+            if (!ok)
+            {
+                Util.ShowErrorMessage(msg, "错误", MessageBoxIcon.Hand);
+                return;
+            }
+            BoxList list = BoxList.LoadFromBinary(data);
+            if (list == null)
+            {
+                Util.ShowErrorMessage("设备中没有箱体文件列表", "错误", MessageBoxIcon.Hand);
+                return;
+            }
+            list.SaveToFile(dlg.FileName);
+            Util.ShowInfoMessage("数据已保存到" + dlg.FileName, "提示", MessageBoxIcon.Asterisk);
         }
 
         private void menuSendScreenFile_ItemClick(object sender, ItemClickEventArgs e)

@@ -11,9 +11,9 @@ namespace LorleDex
         // 输出时序
         List<VideoTiming> timingList = new List<VideoTiming>
         {
-            VideoTiming.VIC_1080P_30, VideoTiming.VIC_1080P_50, VideoTiming.VIC_1080P_60,
-            VideoTiming.VESA_800x600_60, VideoTiming.VESA_1024x600_60, VideoTiming.VESA_1024x768_60,
-            VideoTiming.VESA_1360x768_60
+            VideoTiming.TIMING_1920x1080,
+            VideoTiming.TIMING_800x600, VideoTiming.TIMING_1024x768,
+            VideoTiming.TIMING_1360x768
         };
 
         // 控制对象

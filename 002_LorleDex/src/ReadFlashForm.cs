@@ -69,7 +69,7 @@ namespace LorleDex
                     // Error or Timeout shows no message.
                     reading = false;
                     btnRead.Text = "确定";
-                    if (r == OperationResult.OK)
+                    if (r == OperationResult.Success)
                     {
                         SaveFile();
                     }

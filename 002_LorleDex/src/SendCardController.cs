@@ -46,7 +46,7 @@ namespace LorleDex
         {
             this.pipe = pipeServer;
             this.pipe.PacketReceived += HandlePacket;
-            this.currentPacketType = PacketType.INVALID;
+            this.currentPacketType = PacketType.Invalid;
             this.VcsInfo = new VCSInfo();
             this.MvcInfo = new MVCInfo();
 
@@ -81,8 +81,8 @@ namespace LorleDex
         public void QueryVcsInfo(Callback callback, Int32 timeout = 1000)
         {
             VcsInfo.ResetCardNum();
-            this.currentPacketType = PacketType.VCS_QUERY_CARD_INFO;
-            SendData(Util.GenPacket(PacketType.VCS_QUERY_CARD_INFO, TAG, new Byte[1]
+            this.currentPacketType = PacketType.VcsInfo;
+            SendData(Util.GenPacket(PacketType.VcsInfo, TAG, new Byte[1]
             {
                 0,
             }), callback, QUERY_RETRY, timeout, () =>
@@ -95,7 +95,7 @@ namespace LorleDex
 
         public void WriteVcm(UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
         {
-            this.currentPacketType = PacketType.VCM_WRITE;
+            this.currentPacketType = PacketType.WriteVcm;
 
             Int32 bufLen = data.Length + 4;
             Byte[] param = new Byte[bufLen];
@@ -104,7 +104,7 @@ namespace LorleDex
             param[2] = (Byte)((addr >> 8) & 0xFF);
             param[3] = (Byte)((addr) & 0xFF);
             data.CopyTo(param, 4);
-            SendData(Util.GenPacket(PacketType.VCM_WRITE, TAG, param), callback, WRITE_RETRY, timeout);
+            SendData(Util.GenPacket(PacketType.WriteVcm, TAG, param), callback, WRITE_RETRY, timeout);
         }
 
         public void WriteVcmEx(UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
@@ -166,7 +166,7 @@ namespace LorleDex
 
         private void WriteVcs(Int32 px_num, Int32 vcs_num, UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
         {
-            this.currentPacketType = PacketType.VCS_WRITE;
+            this.currentPacketType = PacketType.WriteVcs;
 
             Int32 bufLen = data.Length + 7;
             Byte[] param = new Byte[bufLen];
@@ -180,7 +180,7 @@ namespace LorleDex
             param[5] = (Byte)((addr >> 8) & 0xFF);
             param[6] = (Byte)((addr) & 0xFF);
             data.CopyTo(param, 7);
-            SendData(Util.GenPacket(PacketType.VCS_WRITE, TAG, param), callback, WRITE_RETRY, timeout);
+            SendData(Util.GenPacket(PacketType.WriteVcs, TAG, param), callback, WRITE_RETRY, timeout);
         }
 
         public void WriteVcsEx(Int32 px_num, Int32 vcs_num, UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
@@ -229,7 +229,7 @@ namespace LorleDex
 
         public void ReadVcm(UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
         {
-            this.currentPacketType = PacketType.VCM_READ;
+            this.currentPacketType = PacketType.ReadVcm;
 
             Byte[] param = new Byte[6];
             param[0] = (Byte)((addr >> 24) & 0xFF);
@@ -243,7 +243,7 @@ namespace LorleDex
             // The reply is copied into this caller-owned array by HandlePacket, and it stays the
             // target until the next read replaces it.
             this.readBuf = data;
-            SendData(Util.GenPacket(PacketType.VCM_READ, TAG, param), callback, READ_RETRY, timeout);
+            SendData(Util.GenPacket(PacketType.ReadVcm, TAG, param), callback, READ_RETRY, timeout);
         }
 
         public void ReadVcmEx(UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
@@ -282,7 +282,7 @@ namespace LorleDex
 
         private void ReadVcs(Int32 px_num, Int32 vcs_num, UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
         {
-            this.currentPacketType = PacketType.VCS_READ;
+            this.currentPacketType = PacketType.ReadVcs;
 
             vcs_num = CalcVcsNum(px_num, vcs_num);
             Byte[] param = new Byte[9];
@@ -296,7 +296,7 @@ namespace LorleDex
             param[7] = (Byte)((data.Length >> 8) & 0xFF);
             param[8] = (Byte)((data.Length) & 0xFF);
             this.readBuf = data;
-            SendData(Util.GenPacket(PacketType.VCS_READ, TAG, param), callback, READ_RETRY, timeout);
+            SendData(Util.GenPacket(PacketType.ReadVcs, TAG, param), callback, READ_RETRY, timeout);
         }
 
         public void ReadVcsEx(Int32 px_num, Int32 vcs_num, UInt32 addr, Byte[] data, Callback callback, Int32 timeout = 1000)
@@ -436,7 +436,7 @@ namespace LorleDex
             }
             // Both flags are reset before the callback runs so that the callback can start the
             // next request straight away. A chunked caller relies on this.
-            this.currentPacketType = PacketType.INVALID;
+            this.currentPacketType = PacketType.Invalid;
             this.isSending = false;
             if (this.isCancel)
             {
@@ -463,7 +463,7 @@ namespace LorleDex
                 return;
             }
 
-            if (packet.type == (Byte)PacketType.PIPE_PROCESSOR)
+            if (packet.type == (Byte)PacketType.Processor)
             {
                 HandleProcessorPacket(packet);
                 return;
@@ -483,7 +483,7 @@ namespace LorleDex
 
             switch (packet.type)
             {
-                case (Byte)PacketType.VCS_QUERY_CARD_INFO:
+                case (Byte)PacketType.VcsInfo:
                     {
                         // The reply carries the card count of each of the four ports in bytes 0-3
                         // and the MVC port in byte 4, where 0xFF means there is no MVC and is
@@ -501,10 +501,10 @@ namespace LorleDex
                         break;
                     }
 
-                case (Byte)PacketType.VCM_WRITE:
-                case (Byte)PacketType.VCS_WRITE:
-                case (Byte)PacketType.VCS_SAVE_VCM_PARAM:
-                case (Byte)PacketType.VCS_SET_WRITE_MASK:
+                case (Byte)PacketType.WriteVcm:
+                case (Byte)PacketType.WriteVcs:
+                case (Byte)PacketType.SaveVcmParam:
+                case (Byte)PacketType.WriteVcsMask:
                     {
                         // A non-zero status byte marks the attempt as failed, which makes
                         // SendThread retry.
@@ -516,8 +516,8 @@ namespace LorleDex
                         break;
                     }
 
-                case (Byte)PacketType.VCM_READ:
-                case (Byte)PacketType.VCS_READ:
+                case (Byte)PacketType.ReadVcm:
+                case (Byte)PacketType.ReadVcs:
                     {
                         // The reply must fill readBuf exactly; any other length counts as an error
                         // rather than a partial copy.
@@ -757,7 +757,7 @@ namespace LorleDex
 
         public void SetVcsWriteMask(Int32 px_num, List<Byte> vcs_id, Callback callback, Int32 timeout = 1000)
         {
-            this.currentPacketType = PacketType.VCS_SET_WRITE_MASK;
+            this.currentPacketType = PacketType.WriteVcsMask;
 
             Int32 vcsCount = vcs_id.Count;
             Byte[] param = new Byte[3 + vcsCount];
@@ -769,7 +769,7 @@ namespace LorleDex
             {
                 param[3 + i] = vcs_id[i];
             }
-            SendData(Util.GenPacket(PacketType.VCS_SET_WRITE_MASK, TAG, param), callback, WRITE_RETRY, timeout);
+            SendData(Util.GenPacket(PacketType.WriteVcsMask, TAG, param), callback, WRITE_RETRY, timeout);
         }
 
         public void SetVcsExecute(Int32 px_num, Int32 vcs_num, Callback callback, Int32 timeout = 1000)
@@ -965,8 +965,8 @@ namespace LorleDex
 
         public void SaveVcmParam(Callback callback, Int32 timeout = 5000)
         {
-            this.currentPacketType = PacketType.VCS_SAVE_VCM_PARAM;
-            PipePacket packet = Util.GenPacket(PacketType.VCS_SAVE_VCM_PARAM, TAG, new Byte[1] { 0 });
+            this.currentPacketType = PacketType.SaveVcmParam;
+            PipePacket packet = Util.GenPacket(PacketType.SaveVcmParam, TAG, new Byte[1] { 0 });
             // The retry count is 1, so this save is attempted once with a longer default timeout.
             SendData(packet, callback, 1, timeout);
         }

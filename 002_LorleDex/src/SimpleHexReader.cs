@@ -93,17 +93,7 @@ namespace LorleDex
             }
 
             // Little Endian to Big Endian
-            for (int i = 0; i < data.Length; i += 4)
-            {
-                byte b;
-                b = data[i];
-                data[i] = data[i + 3];
-                data[i + 3] = b;
-
-                b = data[i + 1];
-                data[i + 1] = data[i + 2];
-                data[i + 2] = b;
-            }
+            Util.SwapByteOrder(data);
 
             sum = 0;
             for (int i = 0; i < data.Length; i++)

@@ -76,7 +76,7 @@ namespace LorleDex
         //--------------------------------------------------------------------
         public UdpReceiver()
         {
-            udp = new UdpClient(0);  // 第一步: 创建Udp实例
+            udp = new UdpClient(PORT);  // 第一步: 创建Udp实例
             // Room for about ten frames (4,194,304 / 388,800) to queue while a callback is busy.
             udp.Client.ReceiveBufferSize = 4194304; // 4MB
         }
@@ -216,8 +216,8 @@ namespace LorleDex
         //--------------------------------------------------------------------
         private void UpdateThread()
         {
-            // Wraps the display buffer as a Bitmap without copying; pinning keeps the GC from
-            // moving it while GDI+ points into it.
+            // Copies the display buffer into a Bitmap of its own: Mono's GDI+ reads a Bitmap wrapped
+            // around a 24-bpp buffer as 4 bytes a pixel, which garbles it and reads past its end.
             isUpdating = true;
             if (FrameReceived != null) {                
                 GCHandle gch;
@@ -227,9 +227,11 @@ namespace LorleDex
                 } else {
                     gch = GCHandle.Alloc(imageBuf1, GCHandleType.Pinned);
                 }
-                // Stride 1,440 bytes is a multiple of 4, as GDI+ requires for this constructor.
-                Bitmap bmp = new Bitmap(WIDTH, HEIGHT, WIDTH * 3, PixelFormat.Format24bppRgb,
-                    gch.AddrOfPinnedObject());
+                // Stride 1,440 bytes is a multiple of 4, so the Bitmap's rows match the buffer's.
+                Bitmap bmp = new Bitmap(WIDTH, HEIGHT, PixelFormat.Format24bppRgb);
+                BitmapData bits = bmp.LockBits(new Rectangle(0, 0, WIDTH, HEIGHT), ImageLockMode.WriteOnly, bmp.PixelFormat);
+                Marshal.Copy((byte[])gch.Target, 0, bits.Scan0, BUFFER_SIZE);
+                bmp.UnlockBits(bits);
 
                 // The handler must call the Action when finished with the bitmap. If it never
                 // does, this thread waits forever and isUpdating stays true, so no later frame is
@@ -240,7 +242,6 @@ namespace LorleDex
                 while (!done) {
                     Thread.Sleep(1);
                 }
-                // After unpinning, the bitmap must no longer be used.
                 gch.Free();
             }
             isUpdating = false;

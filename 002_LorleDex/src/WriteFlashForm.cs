@@ -67,7 +67,7 @@ namespace LorleDex
             {
                 writing = false;
                 btnWrite.Text = "确定";
-                if (r == OperationResult.OK)
+                if (r == OperationResult.Success)
                 {
                     WriteDone();
                 }

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using MediaInfo;
-using MediaRenderer;
+using static Renriria.LedStudio.MediaInfo;
+using static Renriria.LedStudio.MediaRenderer;
 namespace Renriria.LedStudio
 {
 	public partial class ExcelParamPanel : UserControl, IExcelParamPanel

@@ -76,6 +76,8 @@ namespace Renriria.LedStudio
 
         private void GripWindow_Resize(object sender, EventArgs e)
         {
+            // Mono auto-scales the form inside InitializeComponent, before the panels exist.
+            if (bg == null) return;
             ResizeControls();
             // Only user resizes are pushed to the window and canvas. Programmatic size changes
             // just relayout.

@@ -368,6 +368,10 @@ namespace Renriria.LedStudio
         /// </summary>
         private void LedCanvas_Resize(object sender, EventArgs e)
         {
+            // Mono's font autoscale resizes the form inside InitializeComponent, before the labels
+            // and window lists exist.
+            if (titleLabels == null)
+                return;
             // Crop panels are updated for every group, not only the visible one.
             foreach (var key in windows.Keys) {
                 foreach (var window in windows[key]) {

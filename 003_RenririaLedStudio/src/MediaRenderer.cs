@@ -1,8 +1,6 @@
 using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Renriria.LedStudio.Language;
-using Renriria.LedStudio.Forms;
 namespace Renriria.LedStudio
 {
     public class MediaRenderer : WindowRenderer

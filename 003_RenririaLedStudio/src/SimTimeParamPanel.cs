@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Imaging;
-using Renriria.LedStudio.DataGraphy;
 
 namespace Renriria.LedStudio
 {

@@ -1,5 +1,4 @@
 using DirectShowLib;
-using Renriria.LedStudio.Forms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using Renriria.LedStudio.Models;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
