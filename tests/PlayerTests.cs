@@ -59,18 +59,20 @@ namespace Tests
         }
 
         /// <summary>
-        /// Plays the window; true when the drawn content showed more than the background on the way
-        /// and PlayOver came within the time.
+        /// Plays the window until PlayOver, which must come within the time; returns every colour
+        /// drawn on the way.
         /// </summary>
-        static void PlaysToOver(WindowInfo info, double seconds)
+        static HashSet<int> PlaysToOver(WindowInfo info, double seconds)
         {
             var window = NewWindow(120, 60);
             var renderer = Util.CreateRendererForWindow(window, info);
-            bool over = false, drawn = false;
+            bool over = false;
+            var seen = new HashSet<int>();
             renderer.PlayOver += delegate { over = true; };
             renderer.Play();
-            Assert.True(Pump(() => (drawn |= ColourCount(window) > 1) && over, seconds));
+            Assert.True(Pump(() => { seen.UnionWith(Snapshot(window)); return over; }, seconds));
             window.Close();
+            return seen;
         }
 
         /// <summary>
@@ -112,7 +114,7 @@ namespace Tests
                 item.EnterTime = 0.2f;
                 item.StayTime = 0.2f;
             }
-            PlaysToOver(info, 10);
+            Assert.Contains(Color.White.ToArgb(), PlaysToOver(info, 10));
         }
 
         [Fact]
@@ -131,7 +133,10 @@ namespace Tests
             var txt = info.AddTXTItem(text);
             txt.EnterTime = txt.StayTime = 0.2f;
             txt.EnterEffect = "中心放大";
-            PlaysToOver(info, 10);
+            txt.font = new Font(FontFamily.GenericSansSerif, 24, FontStyle.Bold);
+            var seen = PlaysToOver(info, 10);
+            Assert.Contains(Color.Red.ToArgb(), seen);
+            Assert.Contains(Color.White.ToArgb(), seen);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -96,29 +97,36 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs GetWeatherAsync on a thread with the WinForms context, as the renderer does, and pumps
-        /// messages for up to 3 s. Returns the callback's info (null when none came) and whether the
-        /// callback ran on that thread.
+        /// Runs start on a thread with the WinForms context, as on the UI thread, and pumps messages
+        /// until done() or 3 s have passed.
         /// </summary>
-        static WeatherInfo Fetch(string city, out bool onCallingThread)
+        static void Pump(Action start, Func<bool> done)
         {
             var old = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            int thread = Thread.CurrentThread.ManagedThreadId;
-            WeatherInfo result = null;
-            bool same = false;
-            new WeatherServer().GetWeatherAsync(city, info =>
-            {
-                result = info;
-                same = Thread.CurrentThread.ManagedThreadId == thread;
-            });
+            start();
             var until = DateTime.Now.AddSeconds(3);
-            while (result == null && DateTime.Now < until)
+            while (!done() && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
             SynchronizationContext.SetSynchronizationContext(old);
+        }
+
+        /// <summary>
+        /// The callback's info (null when none came) and whether it ran on the calling thread.
+        /// </summary>
+        static WeatherInfo Fetch(string city, out bool onCallingThread)
+        {
+            int thread = Thread.CurrentThread.ManagedThreadId;
+            WeatherInfo result = null;
+            bool same = false;
+            Pump(() => new WeatherServer().GetWeatherAsync(city, info =>
+            {
+                result = info;
+                same = Thread.CurrentThread.ManagedThreadId == thread;
+            }), () => result != null);
             onCallingThread = same;
             return result;
         }
@@ -146,6 +154,27 @@ namespace Tests
             var server = new WeatherServer();
             server.Init();
             Assert.Empty(server.GetAllCitys());
+        }
+
+        [Fact]
+        public void WeatherWindowShowsItsCitysValues()
+        {
+            using (var canvas = new LedCanvas(1, "LED屏1"))
+            {
+                canvas.AddGroup(1);
+                var window = canvas.AddWindow(1, 1, new Rectangle(0, 0, 300, 200));
+                var info = WeatherForecastInfo.Create();
+                info.City = "上海";
+                info.strArea = "上海：";
+                info.MultiLine = false;
+                Control label = null;
+                Pump(() =>
+                {
+                    Util.CreateRendererForWindow(window, info);
+                    label = window.Panel.Controls[0];
+                }, () => !label.Text.Contains("--"));
+                Assert.Equal("上海：多云；温度：9℃/15℃；风力：东风3级；紫外线：弱；当前温度：12℃；湿度：64%", label.Text);
+            }
         }
     }
 }

@@ -19,6 +19,10 @@ namespace LorleDex {
         /// </summary>
         private const byte WINDOW_ID = 1;
         private const int MODE_COUNT = 5;
+        /// <summary>
+        /// Switch effect times in seconds, within the controller's 0.2 to 3.0.
+        /// </summary>
+        private static readonly float[] EFFECT_TIMES = { 0.2f, 0.5f, 1.0f, 1.5f, 2.0f, 2.5f, 3.0f };
 
         private IProcessorController controller = null;
         private bool isUpdating;
@@ -38,7 +42,7 @@ namespace LorleDex {
         private CheckButton btnStopPlay;
         private CheckButton btnWindow;
         private LabelControl lblEffectTime;
-        private SpinEdit spinEffectTime;
+        private ComboBoxEdit cboEffectTime;
 
         public ConsolePanel() {
             InitializeComponent();
@@ -119,7 +123,7 @@ namespace LorleDex {
             btnFreeze.Checked = isOpen && window.isFreezed;
             btnWindow.Checked = isOpen;
             btnWindow.Text = isOpen ? "关闭窗口" : "打开窗口";
-            spinEffectTime.Value = (decimal)Math.Round(controller.EffectTime, 1);
+            cboEffectTime.SelectedIndex = GetEffectTimeIndex(controller.EffectTime);
             isUpdating = false;
             UpdateResolution();
         }
@@ -232,11 +236,24 @@ namespace LorleDex {
             UpdateData();
         }
 
-        private void spinEffectTime_EditValueChanged(object sender, EventArgs e) {
-            if (isUpdating || controller == null) {
+        /// <summary>
+        /// The listed time nearest to the controller's.
+        /// </summary>
+        private int GetEffectTimeIndex(float time) {
+            int index = 0;
+            for (int i = 1; i < EFFECT_TIMES.Length; i++) {
+                if (Math.Abs(EFFECT_TIMES[i] - time) < Math.Abs(EFFECT_TIMES[index] - time)) {
+                    index = i;
+                }
+            }
+            return index;
+        }
+
+        private void cboEffectTime_SelectedIndexChanged(object sender, EventArgs e) {
+            if (isUpdating || controller == null || cboEffectTime.SelectedIndex < 0) {
                 return;
             }
-            controller.EffectTime = (float)spinEffectTime.Value;
+            controller.EffectTime = EFFECT_TIMES[cboEffectTime.SelectedIndex];
         }
 
         protected override void Dispose(bool disposing) {
@@ -266,8 +283,8 @@ namespace LorleDex {
             btnLoadMode = new SimpleButton();
             btnSaveMode = new SimpleButton();
             lblEffectTime = new LabelControl();
-            spinEffectTime = new SpinEdit();
-            ((ISupportInitialize)spinEffectTime.Properties).BeginInit();
+            cboEffectTime = new ComboBoxEdit();
+            ((ISupportInitialize)cboEffectTime.Properties).BeginInit();
             SuspendLayout();
 
             lblStatus.Location = new Point(15, 12);
@@ -298,7 +315,7 @@ namespace LorleDex {
             lblResolution.TabIndex = 0;
             lblResolution.Text = "输入分辨率：";
 
-            lblMode.Location = new Point(15, 170);
+            lblMode.Location = new Point(300, 42);
             lblMode.Name = "lblMode";
             lblMode.Size = new Size(48, 14);
             lblMode.TabIndex = 0;
@@ -307,51 +324,50 @@ namespace LorleDex {
             // Group 2: the mode that load and save act on.
             modeButtons = new List<CheckButton>();
             for (int i = 0; i < MODE_COUNT; i++) {
-                CheckButton button = NewCheckButton("btnMode" + (i + 1), (i + 1).ToString(), 15 + i * 50, 190, 44, 2);
+                CheckButton button = NewCheckButton("btnMode" + (i + 1), (i + 1).ToString(), 300 + i * 50, 62, 44, 2);
                 button.CheckedChanged += new EventHandler(btnMode_CheckedChanged);
                 modeButtons.Add(button);
             }
 
-            btnLoadMode.Location = new Point(15, 224);
+            btnLoadMode.Location = new Point(300, 96);
             btnLoadMode.Name = "btnLoadMode";
             btnLoadMode.Size = new Size(120, 28);
             btnLoadMode.Text = "调用模式";
             btnLoadMode.Click += new EventHandler(btnLoadMode_Click);
 
-            btnSaveMode.Location = new Point(141, 224);
+            btnSaveMode.Location = new Point(426, 96);
             btnSaveMode.Name = "btnSaveMode";
             btnSaveMode.Size = new Size(120, 28);
             btnSaveMode.Text = "保存模式";
             btnSaveMode.Click += new EventHandler(btnSaveMode_Click);
 
-            btnBlack = NewCheckButton("btnBlack", "黑屏", 15, 270, 120, 0);
+            btnBlack = NewCheckButton("btnBlack", "黑屏", 580, 62, 120, -1);
             btnBlack.CheckedChanged += new EventHandler(btnBlack_CheckedChanged);
-            btnFreeze = NewCheckButton("btnFreeze", "冻结画面", 141, 270, 120, 0);
+            btnFreeze = NewCheckButton("btnFreeze", "冻结画面", 706, 62, 120, -1);
             btnFreeze.CheckedChanged += new EventHandler(btnFreeze_CheckedChanged);
-            btnStopPlay = NewCheckButton("btnStopPlay", "停止播放", 15, 304, 120, 0);
+            btnStopPlay = NewCheckButton("btnStopPlay", "停止播放", 580, 96, 120, -1);
             btnStopPlay.CheckedChanged += new EventHandler(btnStopPlay_CheckedChanged);
-            btnWindow = NewCheckButton("btnWindow", "关闭窗口", 141, 304, 120, 0);
+            btnWindow = NewCheckButton("btnWindow", "关闭窗口", 706, 96, 120, -1);
             btnWindow.CheckedChanged += new EventHandler(btnWindow_CheckedChanged);
 
-            lblEffectTime.Location = new Point(15, 347);
+            lblEffectTime.Location = new Point(860, 42);
             lblEffectTime.Name = "lblEffectTime";
             lblEffectTime.Size = new Size(100, 14);
             lblEffectTime.TabIndex = 0;
             lblEffectTime.Text = "切换特效时间(秒)";
 
-            // The controller keeps the time between 0.2 and 3.0 seconds.
-            spinEffectTime.EditValue = new decimal(2, 0, 0, false, 1);
-            spinEffectTime.Location = new Point(141, 344);
-            spinEffectTime.Name = "spinEffectTime";
-            spinEffectTime.Properties.Increment = new decimal(1, 0, 0, false, 1);
-            spinEffectTime.Properties.MaxValue = new decimal(3);
-            spinEffectTime.Properties.MinValue = new decimal(2, 0, 0, false, 1);
-            spinEffectTime.Size = new Size(120, 20);
-            spinEffectTime.EditValueChanged += new EventHandler(spinEffectTime_EditValueChanged);
+            cboEffectTime.Location = new Point(860, 62);
+            cboEffectTime.Name = "cboEffectTime";
+            foreach (float time in EFFECT_TIMES) {
+                cboEffectTime.Properties.Items.Add(time.ToString("0.0"));
+            }
+            cboEffectTime.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            cboEffectTime.Size = new Size(120, 20);
+            cboEffectTime.SelectedIndexChanged += new EventHandler(cboEffectTime_SelectedIndexChanged);
 
             AutoScaleDimensions = new SizeF(7f, 14f);
             AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(spinEffectTime);
+            Controls.Add(cboEffectTime);
             Controls.Add(lblEffectTime);
             Controls.Add(btnSaveMode);
             Controls.Add(btnLoadMode);
@@ -359,10 +375,9 @@ namespace LorleDex {
             Controls.Add(lblResolution);
             Controls.Add(lblSource);
             Controls.Add(lblStatus);
-            MinimumSize = new Size(277, 0);
             Name = "ConsolePanel";
-            Size = new Size(277, 400);
-            ((ISupportInitialize)spinEffectTime.Properties).EndInit();
+            Size = new Size(1150, 200);
+            ((ISupportInitialize)cboEffectTime.Properties).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }

@@ -123,14 +123,20 @@ namespace LorleDex {
       if (dlg.ShowDialog() != DialogResult.OK) {
         return;
       }
+      if (SaveBoxList(dlg.FileName)) {
+        Util.ShowInfoMessage("文件保存成功", "提示", MessageBoxIcon.Information);
+      }
+    }
+
+    bool SaveBoxList(string file) {
       try {
-        boxList.SaveToFile(dlg.FileName);
+        boxList.SaveToFile(file);
       } catch (Exception ex) {
         Console.WriteLine(">>>> {0}", ex.Message);
         Util.ShowErrorMessage("保存文件失败", "错误", MessageBoxIcon.Error);
-        return;
+        return false;
       }
-      Util.ShowInfoMessage("文件保存成功", "提示", MessageBoxIcon.Information);
+      return true;
     }
 
     /// <summary>

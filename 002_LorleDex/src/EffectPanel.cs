@@ -184,7 +184,7 @@ namespace LorleDex {
         }
 
         private void SendBoxFile(string file) {
-            if (conn == null || !conn.IsProcessorConnected) {
+            if (!conn.IsProcessorConnected) {
                 return;
             }
             UserWaitForm form = new UserWaitForm();
@@ -337,17 +337,18 @@ namespace LorleDex {
 
             lblEffectInfo.Location = new Point(10, 210);
             lblEffectInfo.Name = "lblEffectInfo";
-            lblEffectInfo.Size = new Size(600, 14);
+            lblEffectInfo.Size = new Size(480, 14);
             lblEffectInfo.TabIndex = 0;
 
-            btnApply.Location = new Point(420, 240);
+            // The bottom right corner is left free for the buttons LedSettingForm puts there.
+            btnApply.Location = new Point(10, 240);
             btnApply.Name = "btnApply";
             btnApply.Size = new Size(80, 30);
             btnApply.TabIndex = tabIndex++;
             btnApply.Text = "应用";
             btnApply.Click += new EventHandler(btnApply_Click);
 
-            btnReset.Location = new Point(510, 240);
+            btnReset.Location = new Point(100, 240);
             btnReset.Name = "btnReset";
             btnReset.Size = new Size(80, 30);
             btnReset.TabIndex = tabIndex++;

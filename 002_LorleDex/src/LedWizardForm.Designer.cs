@@ -133,6 +133,7 @@ namespace LorleDex
             this.btnSaveParamToDevice = new DevExpress.XtraEditors.SimpleButton();
             this.btnSaveScreenFile = new DevExpress.XtraEditors.SimpleButton();
             this.defaultToolTipController1 = new DevExpress.Utils.DefaultToolTipController(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.wizardControl1)).BeginInit();
             this.wizardControl1.SuspendLayout();
             this.pageWelcome.SuspendLayout();
             this.pageMode.SuspendLayout();
@@ -174,9 +175,6 @@ namespace LorleDex
             // wizardControl1
             // 
             this.wizardControl1.CancelText = "取消";
-            this.wizardControl1.Controls.Add(this.btnPrevPage);
-            this.wizardControl1.Controls.Add(this.picStatus);
-            this.wizardControl1.Controls.Add(this.lblStatus);
             this.wizardControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.wizardControl1.FinishText = "完成";
             this.wizardControl1.Name = "wizardControl1";
@@ -202,8 +200,6 @@ namespace LorleDex
             // 
             this.pageWelcome.Controls.Add(this.picLogo);
             this.pageWelcome.Controls.Add(this.lblVcsHint);
-            this.pageWelcome.IntroductionText = "本向导将引导您完成LED显示屏的调试：选择控制系统和模组、设置接收卡与大屏尺寸、选择连接方式并调整显示效果。";
-            this.pageWelcome.ProceedText = "点击“下一步”继续";
             this.pageWelcome.Text = "欢迎使用调屏向导";
             this.pageWelcome.Name = "pageWelcome";
             this.pageWelcome.Size = new System.Drawing.Size(700, 420);
@@ -378,8 +374,6 @@ namespace LorleDex
             // 
             this.pageComplete.Controls.Add(this.btnSaveParamToDevice);
             this.pageComplete.Controls.Add(this.btnSaveScreenFile);
-            this.pageComplete.FinishText = "大屏参数设置完成。请点击“固化参数”将参数保存到设备，或保存配置文件以便下次使用。";
-            this.pageComplete.ProceedText = "点击“完成”退出向导";
             this.pageComplete.Text = "设置完成";
             this.pageComplete.Name = "pageComplete";
             this.pageComplete.Size = new System.Drawing.Size(700, 420);
@@ -388,7 +382,7 @@ namespace LorleDex
             // 
             // btnPrevPage
             // 
-            this.btnPrevPage.Location = new System.Drawing.Point(12, 482);
+            this.btnPrevPage.Location = new System.Drawing.Point(12, 483);
             this.btnPrevPage.Name = "btnPrevPage";
             this.btnPrevPage.Size = new System.Drawing.Size(90, 26);
             this.btnPrevPage.TabIndex = 0;
@@ -425,11 +419,13 @@ namespace LorleDex
             // 
             // lblVcsHint
             // 
-            this.lblVcsHint.Location = new System.Drawing.Point(20, 160);
+            this.lblVcsHint.Appearance.Font = new System.Drawing.Font("Tahoma", 12F);
+            this.lblVcsHint.Appearance.Options.UseFont = true;
+            this.lblVcsHint.Location = new System.Drawing.Point(160, 20);
             this.lblVcsHint.Name = "lblVcsHint";
-            this.lblVcsHint.Size = new System.Drawing.Size(420, 14);
+            this.lblVcsHint.Size = new System.Drawing.Size(480, 140);
             this.lblVcsHint.TabIndex = 4;
-            this.lblVcsHint.Text = "请确认发送卡、接收卡已正确连接并通电。";
+            this.lblVcsHint.Text = "本向导将引导您完成LED显示屏的调试：\r\n选择控制系统和模组，设置接收卡带载与大屏尺寸，\r\n选择接收卡连接方式并调整显示效果。\r\n\r\n开始前请确认发送卡、接收卡已正确连接并通电，\r\n然后点击“下一步”。";
             // 
             // cbModeRenriria
             // 
@@ -536,7 +532,7 @@ namespace LorleDex
             // 
             this.lblPortX.Location = new System.Drawing.Point(40, 33);
             this.lblPortX.Name = "lblPortX";
-            this.lblPortX.Size = new System.Drawing.Size(70, 14);
+            this.lblPortX.Size = new System.Drawing.Size(78, 14);
             this.lblPortX.TabIndex = 14;
             this.lblPortX.Text = "水平位置：";
             // 
@@ -568,7 +564,7 @@ namespace LorleDex
             // 
             this.lblPortY.Location = new System.Drawing.Point(40, 73);
             this.lblPortY.Name = "lblPortY";
-            this.lblPortY.Size = new System.Drawing.Size(70, 14);
+            this.lblPortY.Size = new System.Drawing.Size(78, 14);
             this.lblPortY.TabIndex = 16;
             this.lblPortY.Text = "垂直位置：";
             // 
@@ -600,7 +596,7 @@ namespace LorleDex
             // 
             this.lblPortCx.Location = new System.Drawing.Point(40, 113);
             this.lblPortCx.Name = "lblPortCx";
-            this.lblPortCx.Size = new System.Drawing.Size(70, 14);
+            this.lblPortCx.Size = new System.Drawing.Size(78, 14);
             this.lblPortCx.TabIndex = 18;
             this.lblPortCx.Text = "带载宽度：";
             // 
@@ -632,7 +628,7 @@ namespace LorleDex
             // 
             this.lblPortCy.Location = new System.Drawing.Point(40, 153);
             this.lblPortCy.Name = "lblPortCy";
-            this.lblPortCy.Size = new System.Drawing.Size(70, 14);
+            this.lblPortCy.Size = new System.Drawing.Size(78, 14);
             this.lblPortCy.TabIndex = 20;
             this.lblPortCy.Text = "带载高度：";
             // 
@@ -684,7 +680,7 @@ namespace LorleDex
             // 
             this.lblVendor.Location = new System.Drawing.Point(10, 13);
             this.lblVendor.Name = "lblVendor";
-            this.lblVendor.Size = new System.Drawing.Size(30, 14);
+            this.lblVendor.Size = new System.Drawing.Size(40, 14);
             this.lblVendor.TabIndex = 24;
             this.lblVendor.Text = "厂家";
             // 
@@ -701,7 +697,7 @@ namespace LorleDex
             // 
             this.lblSearch.Location = new System.Drawing.Point(280, 13);
             this.lblSearch.Name = "lblSearch";
-            this.lblSearch.Size = new System.Drawing.Size(30, 14);
+            this.lblSearch.Size = new System.Drawing.Size(40, 14);
             this.lblSearch.TabIndex = 26;
             this.lblSearch.Text = "搜索";
             // 
@@ -718,7 +714,7 @@ namespace LorleDex
             // 
             this.lblModuleType.Location = new System.Drawing.Point(10, 43);
             this.lblModuleType.Name = "lblModuleType";
-            this.lblModuleType.Size = new System.Drawing.Size(30, 14);
+            this.lblModuleType.Size = new System.Drawing.Size(40, 14);
             this.lblModuleType.TabIndex = 28;
             this.lblModuleType.Text = "型号";
             // 
@@ -777,7 +773,7 @@ namespace LorleDex
             // 
             this.lblModuleColNum.Location = new System.Drawing.Point(20, 23);
             this.lblModuleColNum.Name = "lblModuleColNum";
-            this.lblModuleColNum.Size = new System.Drawing.Size(60, 14);
+            this.lblModuleColNum.Size = new System.Drawing.Size(78, 14);
             this.lblModuleColNum.TabIndex = 35;
             this.lblModuleColNum.Text = "模组列数：";
             // 
@@ -810,7 +806,7 @@ namespace LorleDex
             // 
             this.lblModuleRowNum.Location = new System.Drawing.Point(20, 58);
             this.lblModuleRowNum.Name = "lblModuleRowNum";
-            this.lblModuleRowNum.Size = new System.Drawing.Size(60, 14);
+            this.lblModuleRowNum.Size = new System.Drawing.Size(78, 14);
             this.lblModuleRowNum.TabIndex = 37;
             this.lblModuleRowNum.Text = "模组行数：";
             // 
@@ -843,7 +839,7 @@ namespace LorleDex
             // 
             this.lblModuleConnection.Location = new System.Drawing.Point(20, 93);
             this.lblModuleConnection.Name = "lblModuleConnection";
-            this.lblModuleConnection.Size = new System.Drawing.Size(60, 14);
+            this.lblModuleConnection.Size = new System.Drawing.Size(78, 14);
             this.lblModuleConnection.TabIndex = 39;
             this.lblModuleConnection.Text = "走线方向：";
             // 
@@ -865,7 +861,7 @@ namespace LorleDex
             // 
             this.lblSectorNum.Location = new System.Drawing.Point(20, 128);
             this.lblSectorNum.Name = "lblSectorNum";
-            this.lblSectorNum.Size = new System.Drawing.Size(60, 14);
+            this.lblSectorNum.Size = new System.Drawing.Size(78, 14);
             this.lblSectorNum.TabIndex = 41;
             this.lblSectorNum.Text = "分区数：";
             // 
@@ -887,7 +883,7 @@ namespace LorleDex
             // 
             this.lblBoxSizeTitle.Location = new System.Drawing.Point(20, 170);
             this.lblBoxSizeTitle.Name = "lblBoxSizeTitle";
-            this.lblBoxSizeTitle.Size = new System.Drawing.Size(60, 14);
+            this.lblBoxSizeTitle.Size = new System.Drawing.Size(78, 14);
             this.lblBoxSizeTitle.TabIndex = 43;
             this.lblBoxSizeTitle.Text = "箱体大小：";
             // 
@@ -924,7 +920,7 @@ namespace LorleDex
             // 
             this.lblBoxCol.Location = new System.Drawing.Point(20, 63);
             this.lblBoxCol.Name = "lblBoxCol";
-            this.lblBoxCol.Size = new System.Drawing.Size(70, 14);
+            this.lblBoxCol.Size = new System.Drawing.Size(78, 14);
             this.lblBoxCol.TabIndex = 47;
             this.lblBoxCol.Text = "水平模组数：";
             // 
@@ -957,7 +953,7 @@ namespace LorleDex
             // 
             this.lblBoxRow.Location = new System.Drawing.Point(20, 98);
             this.lblBoxRow.Name = "lblBoxRow";
-            this.lblBoxRow.Size = new System.Drawing.Size(70, 14);
+            this.lblBoxRow.Size = new System.Drawing.Size(78, 14);
             this.lblBoxRow.TabIndex = 49;
             this.lblBoxRow.Text = "垂直模组数：";
             // 
@@ -990,7 +986,7 @@ namespace LorleDex
             // 
             this.lblScreenWidth.Location = new System.Drawing.Point(240, 63);
             this.lblScreenWidth.Name = "lblScreenWidth";
-            this.lblScreenWidth.Size = new System.Drawing.Size(70, 14);
+            this.lblScreenWidth.Size = new System.Drawing.Size(78, 14);
             this.lblScreenWidth.TabIndex = 51;
             this.lblScreenWidth.Text = "水平点数：";
             // 
@@ -1023,7 +1019,7 @@ namespace LorleDex
             // 
             this.lblScreenHeight.Location = new System.Drawing.Point(240, 98);
             this.lblScreenHeight.Name = "lblScreenHeight";
-            this.lblScreenHeight.Size = new System.Drawing.Size(70, 14);
+            this.lblScreenHeight.Size = new System.Drawing.Size(78, 14);
             this.lblScreenHeight.TabIndex = 53;
             this.lblScreenHeight.Text = "垂直点数：";
             // 
@@ -1065,7 +1061,7 @@ namespace LorleDex
             // 
             this.lblOffsetX.Location = new System.Drawing.Point(20, 183);
             this.lblOffsetX.Name = "lblOffsetX";
-            this.lblOffsetX.Size = new System.Drawing.Size(70, 14);
+            this.lblOffsetX.Size = new System.Drawing.Size(78, 14);
             this.lblOffsetX.TabIndex = 56;
             this.lblOffsetX.Text = "水平偏移：";
             // 
@@ -1097,7 +1093,7 @@ namespace LorleDex
             // 
             this.lblOffsetY.Location = new System.Drawing.Point(240, 183);
             this.lblOffsetY.Name = "lblOffsetY";
-            this.lblOffsetY.Size = new System.Drawing.Size(70, 14);
+            this.lblOffsetY.Size = new System.Drawing.Size(78, 14);
             this.lblOffsetY.TabIndex = 58;
             this.lblOffsetY.Text = "垂直偏移：";
             // 
@@ -1137,7 +1133,7 @@ namespace LorleDex
             // 
             this.labelControl16.Location = new System.Drawing.Point(20, 52);
             this.labelControl16.Name = "labelControl16";
-            this.labelControl16.Size = new System.Drawing.Size(50, 14);
+            this.labelControl16.Size = new System.Drawing.Size(64, 14);
             this.labelControl16.TabIndex = 61;
             this.labelControl16.Text = "水平走线";
             // 
@@ -1145,7 +1141,7 @@ namespace LorleDex
             // 
             this.labelControl17.Location = new System.Drawing.Point(20, 127);
             this.labelControl17.Name = "labelControl17";
-            this.labelControl17.Size = new System.Drawing.Size(50, 14);
+            this.labelControl17.Size = new System.Drawing.Size(64, 14);
             this.labelControl17.TabIndex = 62;
             this.labelControl17.Text = "垂直走线";
             // 
@@ -1153,7 +1149,7 @@ namespace LorleDex
             // 
             this.labelControl18.Location = new System.Drawing.Point(20, 202);
             this.labelControl18.Name = "labelControl18";
-            this.labelControl18.Size = new System.Drawing.Size(50, 14);
+            this.labelControl18.Size = new System.Drawing.Size(64, 14);
             this.labelControl18.TabIndex = 63;
             this.labelControl18.Text = "自定义";
             // 
@@ -1423,6 +1419,9 @@ namespace LorleDex
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(700, 520);
+            this.Controls.Add(this.btnPrevPage);
+            this.Controls.Add(this.picStatus);
+            this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.wizardControl1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -1477,7 +1476,9 @@ namespace LorleDex
             this.pageDisplayEffect.PerformLayout();
             this.pageComplete.ResumeLayout(false);
             this.pageComplete.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.wizardControl1)).EndInit();
             this.wizardControl1.ResumeLayout(false);
+            this.wizardControl1.PerformLayout();
             this.ResumeLayout(false);
         }
 

@@ -167,8 +167,7 @@ namespace Renriria.LedStudio
             // 
             // CommonPropertyPanel
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.numHeight);
             this.Controls.Add(this.labelHeight);
             this.Controls.Add(this.numY);

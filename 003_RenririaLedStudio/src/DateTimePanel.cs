@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Renriria.LedStudio
 {
     /// <summary>
-    /// 日期时间窗口属性页面：背景、时钟风格，以及数字时钟或模拟时钟的参数面板。
+    /// 日期时间窗口属性页面：背景、时钟风格、时差，以及数字时钟或模拟时钟的参数面板。
     /// </summary>
     public partial class DateTimePanel : UserControl, IWindowPropertyPanel
     {
@@ -52,6 +52,12 @@ namespace Renriria.LedStudio
             // A style not in the list shows the first one, the digital clock.
             int index = cboTimeStyle.FindStringExact(dateTimeInfo.TimeStyle);
             cboTimeStyle.SelectedIndex = index < 0 ? 0 : index;
+            numDiffDay.Value = (decimal)Math.Max((double)numDiffDay.Minimum, Math.Min((double)numDiffDay.Maximum, dateTimeInfo.DiffDay));
+            // Only the time of day of DiffTime counts; the picker cannot show dates before its
+            // minimum, 1753-01-01, which is also the date Create stores.
+            dtpDiffTime.Value = DateTimePicker.MinimumDateTime.Date + dateTimeInfo.DiffTime.TimeOfDay;
+            rbAhead.Checked = dateTimeInfo.preTime;
+            rbBehind.Checked = !dateTimeInfo.preTime;
             ShowParamPanel();
             updatingControls = false;
         }
@@ -158,6 +164,33 @@ namespace Renriria.LedStudio
         private void cbTransparent_CheckedChanged(object sender, EventArgs e)
         {
             dateTimeInfo.Transparent = cbTransparent.Checked;
+            OnChangeWindowInfo();
+        }
+
+        private void numDiffDay_ValueChanged(object sender, EventArgs e)
+        {
+            if (updatingControls) return;
+
+            dateTimeInfo.DiffDay = (double)numDiffDay.Value;
+            OnChangeWindowInfo();
+        }
+
+        private void dtpDiffTime_ValueChanged(object sender, EventArgs e)
+        {
+            if (updatingControls) return;
+
+            dateTimeInfo.DiffTime = dtpDiffTime.Value;
+            OnChangeWindowInfo();
+        }
+
+        /// <summary>
+        /// The offset is added to the clock when 超前 is checked and taken off when 滞后 is.
+        /// </summary>
+        private void rbAhead_CheckedChanged(object sender, EventArgs e)
+        {
+            if (updatingControls) return;
+
+            dateTimeInfo.preTime = rbAhead.Checked;
             OnChangeWindowInfo();
         }
 

@@ -354,11 +354,18 @@ namespace Renriria.LedStudio
                 // as lParam; the memory is freed right after the call.
                 IntPtr lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmtRange));
                 Marshal.StructureToPtr(fmtRange, lParam, false);
-                // A wParam of 1 makes the control render rather than only measure.
-                SendMessage(rtb.Handle, EM_FORMATRANGE, new IntPtr(1), lParam);
-                Marshal.FreeCoTaskMem(lParam);
-                // The HDC must be released before the Graphics is disposed or used again.
-                g.ReleaseHdc(hdc);
+                try
+                {
+                    // A wParam of 1 makes the control render rather than only measure.
+                    SendMessage(rtb.Handle, EM_FORMATRANGE, new IntPtr(1), lParam);
+                }
+                finally
+                {
+                    Marshal.FreeCoTaskMem(lParam);
+                    // The HDC must be released before the Graphics is disposed, also when SendMessage
+                    // throws: Mono's Dispose fails on a held HDC and the finalizer then ends the process.
+                    g.ReleaseHdc(hdc);
+                }
             }
             Bitmap bmp = AdjustBitmap(orgBmp, pageHeight, backColor);
             orgBmp.Dispose();

@@ -12,8 +12,8 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum VertAlignment { Default, Top }
+    public enum FormatType { None, Custom }
     public enum ToolTipLocation { Default, RightTop }
 
     /// <summary>The collections of the stand-in: AddRange, and hooks that let the owner show what is added or
@@ -47,7 +47,6 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
     }
