@@ -65,9 +65,9 @@ namespace LorleDex
             byte status = sendcard.MvcInfo.RelayStatus;
             for (int i = 0; i < 8; i++)
             {
-                // All switches are set on before any Toggled handler is attached, so opening the
-                // form sends nothing to the device.
-                toggleList[i].IsOn = true;
+                // Each switch shows its bit of the status SyncMvc read. It is set before any Toggled
+                // handler is attached, so opening the form sends nothing to the device.
+                toggleList[i].IsOn = (status & (1 << i)) != 0;
 
                 // The Tag holds the boxed int index, which must match the switch's position in
                 // toggleList and its bit in SendRelay. The cast in the handler needs it to stay an

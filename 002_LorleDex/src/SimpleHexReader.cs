@@ -450,7 +450,7 @@ namespace LorleDex
                 Util.ShowErrorMessage(msg);
             }
 
-            return true;
+            return succ;
         }
     }
 }

@@ -73,6 +73,10 @@ namespace LorleDex
                     return val;
                 }
             }
+            if (typeof(T) == typeof(int))
+            {
+                return (T)(object)GetItem(name, (int)(object)val);
+            }
             return val;
         }
 

@@ -22,11 +22,12 @@ namespace DevExpress.XtraTab
     {
         XtraTabPage shown, selectAtEndInit;
 
-        /// <summary>A page chosen before the pages are added is selected at EndInit.</summary>
+        /// <summary>A page chosen before the pages are added is selected at EndInit. As in the original, choosing a
+        /// page raises SelectedPageChanged before the control has a handle too.</summary>
         public XtraTabPage SelectedTabPage
         {
             get { return (XtraTabPage)SelectedTab; }
-            set { selectAtEndInit = value; SelectedTab = value; }
+            set { selectAtEndInit = value; SelectedTab = value; if (!IsHandleCreated) OnSelectedIndexChanged(EventArgs.Empty); }
         }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
@@ -43,7 +44,7 @@ namespace DevExpress.XtraTab
 
         public void EndInit()
         {
-            if (selectAtEndInit != null) SelectedTab = selectAtEndInit;
+            if (selectAtEndInit != null) SelectedTabPage = selectAtEndInit;
         }
     }
 }
