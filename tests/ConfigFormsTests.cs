@@ -161,7 +161,7 @@ namespace Tests
             form.GetType().GetField("filename", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
             // The success message is answered as soon as it shows.
             var answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "XtraForm").ToList().ForEach(f => f.Close());
             answer.Start();
             Call(form, "btnRead_Click", null, EventArgs.Empty);
             Pump(() => !(bool)Field(form, "reading"));

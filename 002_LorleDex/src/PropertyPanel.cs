@@ -474,7 +474,7 @@ namespace LorleDex {
             if (windowCropChanged) {
                 // Any crop edit is sent with the first flag true and the second false, whatever
                 // the four values are.
-                controller.SetWindowCrop(1, true, false, this.cropLeft, this.cropTop, this.cropWidth, this.cropHeight);
+                controller.SetWindowCrop(1, true, false, (ushort)cropLeft, (ushort)cropTop, (ushort)cropWidth, (ushort)cropHeight);
             }
         }
 

@@ -343,13 +343,11 @@ namespace Renriria.LedStudio
             // ends once that reaches TotalLength.
             if (offset / interval >= program.TotalLength)
             {
-                OnProgramOver();
-
-                // The event is raised before Stop, so listeners see the program still marked as
-                // playing.
+                // Stop comes before the event, which may start this same program again (one
+                // program on the canvas) and must not be stopped by it.
                 timer.Stop();
                 Stop();
-              
+                OnProgramOver();
             }
 
 

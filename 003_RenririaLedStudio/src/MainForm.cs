@@ -2252,13 +2252,13 @@ namespace Renriria.LedStudio
             Weekday = GetChineseWeek(dt.DayOfWeek.ToString());
             if (info.bAllWeek || info.PlayWeek.IndexOf(Weekday) != -1)
             {
-                // An entry of this kind carries both a start and a stop second. Start reloads the
-                // file and plays all canvases; stop halts all of them.
+                // An entry of this kind carries a start and, when bTime is set, a stop second.
+                // Start reloads the file and plays all canvases; stop halts all of them.
                 if (dt.Hour == info.PlayTime.Hour && dt.Minute == info.PlayTime.Minute && dt.Second == info.PlayTime.Second)
                 {
                     TimeListPlay(info);
                 }
-                else if (dt.Hour == info.StopTime.Hour && dt.Minute == info.StopTime.Minute && dt.Second == info.StopTime.Second)
+                else if (info.bTime && dt.Hour == info.StopTime.Hour && dt.Minute == info.StopTime.Minute && dt.Second == info.StopTime.Second)
                 {
                     this.stopCanvases();
                 }

@@ -74,6 +74,10 @@ namespace Renriria.LedStudio
 
         private void SimpleEditWindow_Resize(object sender, EventArgs e)
         {
+            // Mono's font autoscale resizes the form inside InitializeComponent, before the panels
+            // exist.
+            if (bg == null)
+                return;
             ResizeControls();
 
             // During a drag, the display window follows the overlay live. resizeRect keeps the
