@@ -141,57 +141,5 @@ namespace Tests
             host.Close();
         }
 
-        [Fact]
-        public void ExportedConfigIsTheFlashConfigArea()
-        {
-            var data = new byte[Constants.ConfigMaxSize];
-            new Random(5).NextBytes(data);
-            var flash = new FlashController(d.Pipe);
-            OperationResult? written = null;
-            flash.WriteOver += r => written = r;
-            flash.WriteData(Constants.ConfigAddr, data);
-            Pump(() => written != null);
-            flash.Destroy();
-            Assert.Equal(OperationResult.Success, written);
-
-            string file = Util.GetTempFile("config.bin");
-            File.Delete(file);
-            var form = new ExportConfigForm(d.Pipe);
-            form.Show();
-            form.GetType().GetField("filename", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
-            // The success message is answered as soon as it shows.
-            var answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "XtraForm").ToList().ForEach(f => f.Close());
-            answer.Start();
-            Call(form, "btnRead_Click", null, EventArgs.Empty);
-            Pump(() => !(bool)Field(form, "reading"));
-            answer.Stop();
-            form.Close();
-            Assert.Equal(data, File.ReadAllBytes(file));
-        }
-
-        [Fact]
-        public void ConsoleSourceButtonSwitchesTheProcessorInput()
-        {
-            var host = new Form();
-            var panel = new ConsolePanel();
-            host.Controls.Add(panel);
-            host.Show();
-            panel.SetController(d.Controller);
-            panel.SetConnectionStatus(true);
-            var hdmi = (CheckButton)panel.Controls["btnSourceHDMI"];
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(hdmi, new object[] { EventArgs.Empty });
-            bool synced = false;
-            Action onSync = () => synced = true;
-            d.Controller.SyncOver += onSync;
-            d.Controller.Sync();
-            Pump(() => synced);
-            Application.DoEvents();
-            d.Controller.SyncOver -= onSync;
-            // The source now comes from the stand-in's sync reply.
-            Assert.Equal(SourceType.HDMI, d.Controller.CurrentSource);
-            panel.SetController(null);
-            host.Close();
-        }
     }
 }

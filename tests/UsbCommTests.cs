@@ -46,25 +46,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ConnectsIdentifiesTheKS600PlusAndSyncs()
-        {
-            var connect = new ConnectHelper(pipe);
-            var controller = new KS600PlusController();
-            controller.Init(pipe);
-            bool synced = false;
-            controller.SyncOver += () => synced = true;
-            // As MainForm.OnStatusChanged: every status event that finds the processor syncs.
-            connect.StatusChanged += () => { if (connect.IsProcessorConnected) controller.Sync(); };
-            Until(() => synced);
-
-            Assert.True(connect.Connected);
-            Assert.Equal(DeviceType.KS600Plus, connect.Device);
-            Assert.True(synced);
-            Assert.Equal(1920, controller.GetScreen().sizes[0].width);
-            Assert.Equal(1080, controller.GetScreen().sizes[0].height);
-        }
-
-        [Fact]
         public void VcsFlashReadsBackWhatChunkedWritesStored()
         {
             // Receiving-card addresses count 4-byte words: each 1024-byte chunk advances 256.

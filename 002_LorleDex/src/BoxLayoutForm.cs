@@ -595,7 +595,7 @@ namespace LorleDex
                             str += $"{node.x},{node.y}\r\n";
                             str += $"{node.w}x{node.h}";
                         }
-                        Font font = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
+                        Font font = new Font(Font, FontStyle.Bold);
                         RectangleF rect = new RectangleF(x + 4, y + 4, w - 4, h - 4);
                         StringFormat format = new StringFormat();
                         format.Alignment = StringAlignment.Near;

@@ -404,8 +404,8 @@ namespace LorleDex
                 return;
             }
             string msg = "";
-            // boxLayout is null until the layout dialog has been accepted once, so this loop
-            // requires that step first. Keys are ports, and a card's position in its list is the
+            // boxLayout is null until the layout dialog has been accepted once; until then there
+            // are no positions to write. Keys are ports, and a card's position in its list is the
             // card index that gets sent.
             foreach (var item in boxLayout)
             {

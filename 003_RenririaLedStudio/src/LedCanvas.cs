@@ -744,17 +744,21 @@ namespace Renriria.LedStudio
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Child windows, the grip and the notice are closed here, before the canvas.
+            // Child windows, the grip and the notice are closed here, before the canvas. Each is
+            // enabled first: Mono ignores Close on a form disabled by an open dialog.
             foreach (var key in windows.Keys) {
                 List<DisplayWindow> list = windows[key];
                 foreach (var window in list) {
+                    window.Enabled = true;
                     window.Close();
                 }
             }
 
+            gripWindow.Enabled = true;
             gripWindow.Close();
 
             if (noticeWin != null) {
+                noticeWin.Enabled = true;
                 noticeWin.Close();
             }
 

@@ -483,8 +483,11 @@ namespace Renriria.LedStudio
             LedCanvas canvas = GetLedCanvas(canvasId);
             if (canvas != null)
             {
-                canvas.Close();
+                // The notice is stopped while its window is still open. Mono disables the other
+                // forms while the setting dialog is open and ignores Close on a disabled form.
                 canvas.HideNoticeWindow();
+                canvas.Enabled = true;
+                canvas.Close();
             }
             // When no canvas has this id, Remove finds nothing to remove.
             canvasList.Remove(canvas);
