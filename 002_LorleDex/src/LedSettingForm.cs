@@ -407,7 +407,7 @@ namespace LorleDex
             // boxLayout is null until the layout dialog has been accepted once; until then there
             // are no positions to write. Keys are ports, and a card's position in its list is the
             // card index that gets sent.
-            foreach (var item in boxLayout)
+            foreach (var item in boxLayout ?? new Dictionary<int, List<BoxNode>>())
             {
                 int port = item.Key;
                 List<BoxNode> nodes = item.Value;

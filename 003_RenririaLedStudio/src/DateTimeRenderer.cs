@@ -13,17 +13,14 @@ namespace Renriria.LedStudio
     /// DiffTime, ahead when preTime is true and behind when false. It never ends by itself, so
     /// IsInfinite is always true. The panels send the plain string "Preview".
     /// </summary>
-    public class DateTimeRenderer : WindowRenderer
+    public class DateTimeRenderer : DrawnWindowRenderer
     {
         /// <summary>
         /// Two redraws a second, so the seconds shown are never more than half a second late.
         /// </summary>
         private const int interval = 500;
-        private bool playing = false;
-        private bool paused = false;
         private DateTimeInfo windowInfo;
         private Timer timer;
-        private EventHandler resizeHandler;
 
         private static readonly ChineseLunisolarCalendar lunar = new ChineseLunisolarCalendar();
         private static readonly string[] weekNames = { "星期日", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六" };
@@ -33,84 +30,9 @@ namespace Renriria.LedStudio
         private static readonly string[] lunarDayNames = { "初", "十", "廿" };
         private const string digits = "一二三四五六七八九十";
 
-        public override bool IsPlaying
-        {
-            get { return playing; }
-        }
-
-        public override bool IsPaused
-        {
-            get { return paused; }
-        }
-
-        public override bool IsInfinite
-        {
-            get { return true; }
-        }
-
         public override WindowInfo CurrentInfo
         {
             get { return windowInfo; }
-        }
-
-        public override void AttachToWindow(IDisplayWindow window)
-        {
-            base.AttachToWindow(window);
-            resizeHandler = new EventHandler(OnResizeWindow);
-            window.Panel.Resize += resizeHandler;
-        }
-
-        public override void DetachFromWindow()
-        {
-            if (isAttached)
-            {
-                window.Panel.Resize -= resizeHandler;
-            }
-            base.DetachFromWindow();
-        }
-
-        public override void OnCommand(object o)
-        {
-            string command = o as string;
-            if (command == "Preview")
-            {
-                Reset();
-            }
-        }
-
-        public override void Play()
-        {
-            Reset();
-            playing = true;
-            paused = false;
-        }
-
-        public override void Stop()
-        {
-            Reset();
-            playing = false;
-            paused = false;
-        }
-
-        public override void Pause()
-        {
-            if (playing)
-            {
-                paused = true;
-            }
-        }
-
-        public override void Resume()
-        {
-            if (playing)
-            {
-                paused = false;
-            }
-        }
-
-        public override void Init()
-        {
-            Reset();
         }
 
         public override void Clean()
@@ -119,7 +41,7 @@ namespace Renriria.LedStudio
             {
                 timer.Stop();
             }
-            window.Panel.SetImage(null);
+            base.Clean();
         }
 
         public override void Destroy()
@@ -136,21 +58,11 @@ namespace Renriria.LedStudio
             Reset();
         }
 
-        public override void UpdateInfo()
-        {
-            Reset();
-        }
-
-        private void OnResizeWindow(object sender, EventArgs e)
-        {
-            Reset();
-        }
-
         /// <summary>
         /// Redraws at once and keeps the timer running, also in the editor, so the clock there
         /// goes on as well.
         /// </summary>
-        private void Reset()
+        protected override void Reset()
         {
             if (timer == null)
             {
@@ -174,7 +86,7 @@ namespace Renriria.LedStudio
         private void OnTimerTick(object o, EventArgs e)
         {
             // Pause freezes the clock only while playing.
-            if (playing && paused)
+            if (IsPlaying && IsPaused)
             {
                 return;
             }
@@ -346,16 +258,6 @@ namespace Renriria.LedStudio
             return text;
         }
 
-        private static Font CreateFont(string name, float size, bool bold, bool italic, bool underline, bool strikeout)
-        {
-            FontStyle style = FontStyle.Regular;
-            if (bold) style |= FontStyle.Bold;
-            if (italic) style |= FontStyle.Italic;
-            if (underline) style |= FontStyle.Underline;
-            if (strikeout) style |= FontStyle.Strikeout;
-            return new Font(name, size, style);
-        }
-
         #endregion
 
         #region 绘制
@@ -474,37 +376,5 @@ namespace Renriria.LedStudio
         }
 
         #endregion
-
-        #region SimpleRenderer methods
-        public override void SimplePreview()
-        {
-            Play();
-        }
-
-        public override void SimplePlay()
-        {
-            Play();
-        }
-
-        public override void SimpleStop()
-        {
-            Stop();
-        }
-
-        public override void SimplePause()
-        {
-            Pause();
-        }
-
-        public override void SimpleResume()
-        {
-            Resume();
-        }
-
-        public override void SimpleResize()
-        {
-            Reset();
-        }
-        #endregion SimpleRenderer methods
     }
 }

@@ -13,17 +13,11 @@ namespace Renriria.LedStudio
     /// kept in the item (Rtf, by the file's LastWriteTime). Where Excel cannot be had (Mono has no COM)
     /// the failure is reported and the item is over, so the show goes on.
     /// </summary>
-    public class ExcelPlayer : IFilePlayer
+    public class ExcelPlayer : RtfDocumentPlayer
     {
         private MediaInfo.ExcelItem excelItem;
-        private IRtfPlayer rtfPlayer;
-        private bool destroyed;
 
-        public event Action Over;
-        private void OnOver() { if (Over != null) Over(); }
-        public event Action<string, MediaInfo.FileItem, object> PlayerEvent;
-
-        public void Initialize(MediaInfo.FileItem item, IDisplayPanel panel, bool preview, MediaRenderer renderer)
+        public override void Initialize(MediaInfo.FileItem item, IDisplayPanel panel, bool preview, MediaRenderer renderer)
         {
             excelItem = item as MediaInfo.ExcelItem;
             string rtf = GetRtf();
@@ -38,9 +32,7 @@ namespace Renriria.LedStudio
                 width = excelItem.ExcelWidth;
             }
             List<Bitmap> pages = WordPlayer.GetPages(rtf, width, pageHeight, excelItem.BackColor, excelItem.oppoColor);
-            rtfPlayer = new RtfPlayer();
-            rtfPlayer.Initialize(panel, pages, excelItem.EnterEffect, excelItem.EnterTime, excelItem.StayTime);
-            rtfPlayer.Over += OnOver;
+            ShowPages(panel, pages, excelItem.EnterEffect, excelItem.EnterTime, excelItem.StayTime);
         }
 
         private string GetRtf()
@@ -86,41 +78,6 @@ namespace Renriria.LedStudio
             {
                 t.InvokeMember("Quit", BindingFlags.InvokeMethod, null, oApp, null);
             }
-        }
-
-        public void Play()
-        {
-            // The workbook could not be read: the item is over.
-            if (rtfPlayer == null)
-            {
-                Util.ScheduleAction(1, () => { if (!destroyed) OnOver(); });
-                return;
-            }
-            rtfPlayer.Play();
-        }
-        public void Stop()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Stop();
-        }
-        public void Pause()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Pause();
-        }
-        public void Resume()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Resume();
-        }
-        public void OnCommand(string name, object param)
-        {
-        }
-        public void Destroy()
-        {
-            destroyed = true;
-            if (rtfPlayer != null)
-                rtfPlayer.Destroy();
         }
     }
 }

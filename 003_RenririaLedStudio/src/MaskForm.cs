@@ -19,7 +19,7 @@ namespace Renriria.LedStudio
         }
 
         /// <summary>
-        /// Showing the mask must not take the focus from the main window.
+        /// Showing the mask must not take the focus from the main window (or the tool box in simple mode).
         /// </summary>
         protected override bool ShowWithoutActivation
         {

@@ -10,100 +10,13 @@ namespace Renriria.LedStudio
     /// 画在窗口上。Lines wrap at the window width and the block sits in the vertical middle. The text
     /// stays until stopped, so IsInfinite is always true. The panel sends the plain string "Preview".
     /// </summary>
-    public class StaticTextRenderer : WindowRenderer
+    public class StaticTextRenderer : DrawnWindowRenderer
     {
-        private bool playing = false;
-        private bool paused = false;
         private StaticTextInfo windowInfo;
-        private EventHandler resizeHandler;
-
-        public override bool IsPlaying
-        {
-            get { return playing; }
-        }
-
-        public override bool IsPaused
-        {
-            get { return paused; }
-        }
-
-        public override bool IsInfinite
-        {
-            get { return true; }
-        }
 
         public override WindowInfo CurrentInfo
         {
             get { return windowInfo; }
-        }
-
-        public override void AttachToWindow(IDisplayWindow window)
-        {
-            base.AttachToWindow(window);
-            resizeHandler = new EventHandler(OnResizeWindow);
-            window.Panel.Resize += resizeHandler;
-        }
-
-        public override void DetachFromWindow()
-        {
-            if (isAttached)
-            {
-                window.Panel.Resize -= resizeHandler;
-            }
-            base.DetachFromWindow();
-        }
-
-        public override void OnCommand(object o)
-        {
-            string command = o as string;
-            if (command == "Preview")
-            {
-                Reset();
-            }
-        }
-
-        public override void Play()
-        {
-            Reset();
-            playing = true;
-            paused = false;
-        }
-
-        public override void Stop()
-        {
-            Reset();
-            playing = false;
-            paused = false;
-        }
-
-        public override void Pause()
-        {
-            if (playing)
-            {
-                paused = true;
-            }
-        }
-
-        public override void Resume()
-        {
-            if (playing)
-            {
-                paused = false;
-            }
-        }
-
-        public override void Init()
-        {
-            Reset();
-        }
-
-        public override void Clean()
-        {
-            window.Panel.SetImage(null);
-        }
-
-        public override void Destroy()
-        {
         }
 
         public override void LoadInfo(WindowInfo info)
@@ -112,17 +25,7 @@ namespace Renriria.LedStudio
             Reset();
         }
 
-        public override void UpdateInfo()
-        {
-            Reset();
-        }
-
-        private void OnResizeWindow(object sender, EventArgs e)
-        {
-            Reset();
-        }
-
-        private void Reset()
+        protected override void Reset()
         {
             DisplayPanel panel = window.Panel;
             Color backColor;
@@ -141,25 +44,7 @@ namespace Renriria.LedStudio
                 return;
             }
 
-            FontStyle style = FontStyle.Regular;
-            if (windowInfo.Bold)
-            {
-                style |= FontStyle.Bold;
-            }
-            if (windowInfo.Italic)
-            {
-                style |= FontStyle.Italic;
-            }
-            if (windowInfo.Underline)
-            {
-                style |= FontStyle.Underline;
-            }
-            if (windowInfo.Strikeout)
-            {
-                style |= FontStyle.Strikeout;
-            }
-
-            using (Font font = new Font(windowInfo.FontName, windowInfo.FontSize, style))
+            using (Font font = CreateFont(windowInfo.FontName, windowInfo.FontSize, windowInfo.Bold, windowInfo.Italic, windowInfo.Underline, windowInfo.Strikeout))
             using (Bitmap bmp = DrawText(windowInfo.Text, font, window.GetSafeColor(windowInfo.FontColor), backColor,
                 windowInfo.RowSpacing, windowInfo.Kerning, windowInfo.Algin, panel.Size))
             {
@@ -249,37 +134,5 @@ namespace Renriria.LedStudio
             }
             return bmp;
         }
-
-        #region SimpleRenderer methods
-        public override void SimplePreview()
-        {
-            Play();
-        }
-
-        public override void SimplePlay()
-        {
-            Play();
-        }
-
-        public override void SimpleStop()
-        {
-            Stop();
-        }
-
-        public override void SimplePause()
-        {
-            Pause();
-        }
-
-        public override void SimpleResume()
-        {
-            Resume();
-        }
-
-        public override void SimpleResize()
-        {
-            Reset();
-        }
-        #endregion SimpleRenderer methods
     }
 }

@@ -15,19 +15,13 @@ namespace Renriria.LedStudio
     /// The conversion is kept in the item (RtfWord, by the file's LastWriteTime). Where Word cannot be
     /// had (Mono has no COM) the failure is reported and the item is over, so the show goes on.
     /// </summary>
-    public class WordPlayer : IFilePlayer
+    public class WordPlayer : RtfDocumentPlayer
     {
         // Word's wdFormatRTF
         private const int wdFormatRTF = 6;
         private MediaInfo.WordItem wordItem;
-        private IRtfPlayer rtfPlayer;
-        private bool destroyed;
 
-        public event Action Over;
-        private void OnOver() { if (Over != null) Over(); }
-        public event Action<string, MediaInfo.FileItem, object> PlayerEvent;
-
-        public void Initialize(MediaInfo.FileItem item, IDisplayPanel panel, bool preview, MediaRenderer renderer)
+        public override void Initialize(MediaInfo.FileItem item, IDisplayPanel panel, bool preview, MediaRenderer renderer)
         {
             wordItem = item as MediaInfo.WordItem;
             string rtf = GetRtf();
@@ -46,9 +40,7 @@ namespace Renriria.LedStudio
             wordItem.Rtf = rtf;
             DisplayPanel displayPanel = panel as DisplayPanel;
             List<Bitmap> pages = GetPages(rtf, displayPanel.Width, displayPanel.Height, displayPanel.BackColor, wordItem.oppoColor);
-            rtfPlayer = new RtfPlayer();
-            rtfPlayer.Initialize(panel, pages, wordItem.EnterEffect, wordItem.EnterTime, wordItem.StayTime);
-            rtfPlayer.Over += OnOver;
+            ShowPages(panel, pages, wordItem.EnterEffect, wordItem.EnterTime, wordItem.StayTime);
         }
 
         private string GetRtf()
@@ -124,41 +116,6 @@ namespace Renriria.LedStudio
             List<Bitmap> pages = Util.SplitImage(bmp, pageHeight);
             bmp.Dispose();
             return pages;
-        }
-
-        public void Play()
-        {
-            // The document could not be read: the item is over.
-            if (rtfPlayer == null)
-            {
-                Util.ScheduleAction(1, () => { if (!destroyed) OnOver(); });
-                return;
-            }
-            rtfPlayer.Play();
-        }
-        public void Stop()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Stop();
-        }
-        public void Pause()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Pause();
-        }
-        public void Resume()
-        {
-            if (rtfPlayer != null)
-                rtfPlayer.Resume();
-        }
-        public void OnCommand(string name, object param)
-        {
-        }
-        public void Destroy()
-        {
-            destroyed = true;
-            if (rtfPlayer != null)
-                rtfPlayer.Destroy();
         }
     }
 }

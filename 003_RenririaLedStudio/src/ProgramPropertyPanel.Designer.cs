@@ -1,6 +1,6 @@
 namespace Renriria.LedStudio
 {
-    partial class NormalPropertyPanel
+    partial class ProgramPropertyPanel
     {
         /// <summary>
         /// 必需的设计器变量。
@@ -262,7 +262,7 @@ namespace Renriria.LedStudio
             this.btnMusicDown.UseVisualStyleBackColor = true;
             this.btnMusicDown.Click += new System.EventHandler(this.btnMusicDown_Click);
             // 
-            // NormalPropertyPanel
+            // ProgramPropertyPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -286,7 +286,7 @@ namespace Renriria.LedStudio
             this.Controls.Add(this.cbPlayByLength);
             this.Controls.Add(this.tbName);
             this.Controls.Add(this.labelName);
-            this.Name = "NormalPropertyPanel";
+            this.Name = "ProgramPropertyPanel";
             this.Size = new System.Drawing.Size(428, 423);
             ((System.ComponentModel.ISupportInitialize)(this.numTotalLength)).EndInit();
             this.ResumeLayout(false);
