@@ -55,10 +55,10 @@ namespace Tests
                 }
                 connected = connect.Connected;
                 device = connect.Device;
+                // As MainForm does on close, with the helper still connected.
+                pipe.Destroy();
             }
-            // The helper has closed its ends, so the server's read thread has ended before Destroy.
             Thread.Sleep(100);
-            pipe.Destroy();
             return device;
         }
 

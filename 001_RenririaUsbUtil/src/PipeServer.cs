@@ -153,8 +153,17 @@ namespace Renriria.UsbUtil
             while (true)
             {
                 // A zero count means the client closed the pipe, which ends the loop; a short
-                // header read is not retried.
-                int count = binaryReader.Read(data, 0, 4);
+                // header read is not retried. Destroy closing the pipe under a pending read ends it
+                // too.
+                int count;
+                try
+                {
+                    count = binaryReader.Read(data, 0, 4);
+                }
+                catch (Exception)
+                {
+                    break;
+                }
                 if (count == 0) break;
                 packet.type = data[0];
                 packet.tag = data[1];
