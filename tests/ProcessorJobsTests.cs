@@ -228,6 +228,8 @@ namespace Tests
             Ui.Find<SimpleButton>(form, "btnGet").PerformClick();
             Ui.Until(() => x.Value == 0);
             Assert.Equal(0, x.Value);
+            // The form's delayed refreshes (300 ms) run before it closes.
+            Ui.Pump(400);
             form.Close();
         }
 
@@ -260,13 +262,16 @@ namespace Tests
             var form = UsbForm("UsbResume");
             Ui.Find<ToggleSwitch>(form, "togglePlayResume").IsOn = true;
             form.Close();
+            Sync();
             form = UsbForm("UsbType");
             Assert.True(Ui.Find<ToggleSwitch>(form, "togglePlayResume").IsOn);
             Ui.Find<CheckButton>(form, "btnTypeImage").Checked = true;
+            Ui.Find<ToggleSwitch>(form, "togglePlayResume").IsOn = false;
             form.Close();
             Sync();
 
             Assert.False(controller.UsbSetting.isVideo);
+            Assert.False(controller.UsbSetting.isResume);
         }
 
         //--------------------------------------------------------------------
@@ -278,7 +283,10 @@ namespace Tests
             var form = new ImageSettingForm(controller);
             form.Show();
             Ui.Find<SpinEdit>(form, "spinBrightR").Value = 60;
-            Ui.Find<SpinEdit>(form, "spinContrast").Value = 90;
+            // 90 typed, then left by Tab.
+            var contrast = Ui.Find<SpinEdit>(form, "spinContrast");
+            contrast.Controls.OfType<TextBox>().Single().Text = "90";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(contrast, new object[] { EventArgs.Empty });
             Ui.Find<SpinEdit>(form, "spinSharpness").Value = 7;
             Ui.Until(() => controller.Sharpness == 7 && controller.ScreenContrast.b == 90 && controller.ScreenBrightness.r == 60);
             form.Close();
@@ -307,12 +315,22 @@ namespace Tests
         [Fact]
         public void OutputResolutionFormSetsTheScreenThenMovesTheWindow()
         {
+            // The preview frames go on meanwhile, as MainForm's UDP receiver hands them on.
+            var layout = Ui.Host(new LayoutPanel());
+            layout.SetController(controller);
+            Sync();
+            Exception failed = null;
+            var frames = new System.Windows.Forms.Timer { Interval = 200 };
+            frames.Tick += (s, e) => { try { layout.SetPreviewImage(new Bitmap(480, 270)); } catch (Exception ex) { failed = ex; } };
+            frames.Start();
             var form = new OutputResolutionForm(controller);
             form.Show();
             Ui.Find<ComboBoxEdit>(form, "cboResolution").SelectedIndex = 2;
             Ui.Find<SimpleButton>(form, "btnApply").PerformClick();
             form.Close();
+            frames.Stop();
             Sync();
+            Assert.Null(failed);
 
             var screen = controller.GetScreen();
             Assert.Equal(new[] { 1024, 768, 1024, 768 }, new int[] { screen.resolution.width, screen.resolution.height, screen.sizes[0].width, screen.sizes[0].height });
@@ -487,28 +505,36 @@ namespace Tests
         [Fact]
         public void PlayerMenuStartsLedStudioWithTheScreenSize()
         {
-            // A LedStudio\LedStudio.exe that writes down its arguments, in a current directory of
-            // its own.
-            string dir = Path.Combine(Path.GetTempPath(), "player" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "LedStudio"));
-            string exe = Path.Combine(dir, "LedStudio", "LedStudio.exe");
-            File.WriteAllText(exe, "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/args\"\n");
-            Process.Start("chmod", "+x " + exe).WaitForExit();
+            // bin/LedStudio/LedStudio.exe from bin/, as the README starts LedStudioConfig; the
+            // started LedStudio must stay up (by a path that reaches its .exe.config).
             string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = dir;
+            Environment.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
             try
             {
                 var item = main.Controls.Find("ribbonControl1", true).OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
                     .SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).First(i => i.Text == "打开播放器");
                 item.PerformClick();
-                Ui.Until(() => File.Exists(Path.Combine(dir, "LedStudio", "args")));
             }
             finally
             {
                 Environment.CurrentDirectory = cwd;
             }
-            Assert.Equal("1920 1080", File.ReadAllText(Path.Combine(dir, "LedStudio", "args")).Trim());
-            Directory.Delete(dir, true);
+            string self = "PPid:\t" + Process.GetCurrentProcess().Id;
+            bool Started(string d)
+            {
+                try { return File.ReadAllText(d + "/cmdline").Contains("LedStudio.exe") && File.ReadAllLines(d + "/status").Contains(self); }
+                catch (IOException) { return false; }
+            }
+            string dir = null;
+            Ui.Until(() => (dir = Directory.GetDirectories("/proc").FirstOrDefault(Started)) != null);
+            Assert.NotNull(dir);
+            var player = Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
+            Ui.Pump(5000);
+            bool up = !player.HasExited;
+            string args = File.ReadAllText(dir + "/cmdline");
+            if (up) player.Kill();
+            Assert.True(up);
+            Assert.EndsWith("LedStudio.exe\u00001920\u00001080\u0000", args);
         }
     }
 

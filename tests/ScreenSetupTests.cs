@@ -200,7 +200,15 @@ namespace Tests
             {
                 wizard.SetNextPage();                    // mode: switch, query the cards, confirm them
                 Click(form, "btnSmartWizard_Click");     // module: LEDChipControl writes one, added as 测试
-                Get<SpinEdit>(form, "spinModuleColNum").Value = 4;
+                var search = Get<SearchControl>(form, "searchBox");
+                var found = Get<ListBoxControl>(form, "lstSearch");
+                search.Text = "zzz";
+                Assert.Empty(found.Items);
+                search.Text = "测";
+                Assert.Equal(new object[] { "测试" }, found.Items.Cast<object>());
+                found.SelectedIndex = 0;                 // picks the vendor and clears the search
+                Assert.Equal("测试", Get<ComboBoxEdit>(form, "cboVendor").Text);
+                Get<SpinEdit>(form, "spinModuleColNum").Controls.OfType<TextBox>().Single().Text = "4";   // typed, taken by 下一步
                 Get<SpinEdit>(form, "spinModuleRowNum").Value = 2;
                 Get<ComboBoxEdit>(form, "cboModuleConnection").SelectedIndex = (int)ModuleDirection.RightToLeft;
                 Get<ComboBoxEdit>(form, "cboSectorNum").SelectedIndex = 1;

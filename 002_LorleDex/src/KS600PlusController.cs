@@ -1118,7 +1118,7 @@ namespace LorleDex
             contrast.b = data[offset++];
             byte usb = data[offset++];
             usbSetting.isVideo = (usb >> 4 == 3);
-            usbSetting.isResume = (usb >> 4 == 1);
+            usbSetting.isResume = ((usb & 0x0F) == 1);
 
             voice = data[offset++];
             if ((voice & 0x80) == 0x80)

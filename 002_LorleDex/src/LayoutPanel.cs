@@ -210,12 +210,16 @@ namespace LorleDex {
       int h = bmp.Height;
       // The window rectangle is scaled from screen.resolution to the frame size. For a 960x540
       // frame of a 1920x1080 screen, left 480 and width 960 give x 240 and width 480. Clone needs
-      // the rectangle to lie inside the bitmap.
+      // the rectangle to lie inside the bitmap, and a window larger than a new screen (until it is
+      // moved) is cut to the frame.
       float x = windowLeft * (float)w / screenRealWidth;
       float y = windowTop * (float)h / screenRealHeight;
       float cw = windowWidth * (float)w / screenRealWidth;
       float ch = windowHeight * (float)h / screenRealHeight;
-      var r = new RectangleF(x, y, cw, ch);
+      var r = RectangleF.Intersect(new RectangleF(x, y, cw, ch), new RectangleF(0, 0, w, h));
+      if (r.Width < 1 || r.Height < 1) {
+        return;
+      }
       windowBox.Image = (Image)bmp.Clone(r, bmp.PixelFormat);
       // schedule timeout
       lostCount = 0;

@@ -703,6 +703,7 @@ namespace LorleDex
             // 
             // searchBox
             // 
+            this.searchBox.Client = this.lstSearch;
             this.searchBox.Location = new System.Drawing.Point(320, 10);
             this.searchBox.Name = "searchBox";
             this.searchBox.Properties.NullValuePrompt = "输入厂家名称";

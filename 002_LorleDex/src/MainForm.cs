@@ -678,7 +678,7 @@ namespace LorleDex
         {
             try
             {
-                var path = Environment.CurrentDirectory + @"\LedStudio\LedStudio.exe";
+                var path = Path.Combine(Environment.CurrentDirectory, "LedStudio", "LedStudio.exe");
                 Process p = new Process();
                 p.StartInfo.FileName = path;
                 // When connected, the player gets the first screen size as two arguments "width
