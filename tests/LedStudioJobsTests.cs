@@ -215,6 +215,9 @@ namespace Tests
                 "TimingInfo", "VcdDvdInfo", "VideoInputInfo", "DateTimeInfo", "WeatherForecastInfo" },
                 opened[1].WindowInfos.Select(w => w.GetType().Name));
             Assert.NotNull(Window(main, opened[1], 10).Renderer);
+            // With its program shown, the static text's preview shows its text, not only its background.
+            Tree(main).SelectProgram(opened[1].Id);
+            Assert.True(Pixels(Window(main, opened[1], 4)).Distinct().Count() > 1);
             CloseWithoutSaving(main);
             File.Delete(file);
         }
@@ -329,11 +332,16 @@ namespace Tests
             Assert.False(((Form)Field(canvases[0], "noticeWin")).Visible);
             Assert.Equal("紧急通知", ((ProjectInfo)Field(main, "project")).Noticeinfo.Text);
 
-            // Removed while the dialog is open, the canvases close with their notice windows.
+            // Removed while the dialog is open, the canvases close with their notice windows; the
+            // property panel no longer shows a window of LED屏2.
+            ((TabControl)Field(main, "canvasTab")).SelectedIndex = 1;
+            Click(Tree(main), "btnNormalProgram");
+            Click(Tree(main), "btnStaticText");
             var removed = canvases.Skip(1).ToList();
             OnModal<SoftwareSettingForm>(f => { Find<NumericUpDown>(f, "numCount").Value = 1; f.Close(); });
             Click(main, "menuSoftwareSetting");
             Assert.Single(canvases);
+            Assert.IsType<LogoPanel>(Field(main, "propertyPanel"));
             Assert.True(removed.All(c => c.IsDisposed && ((Form)Field(c, "noticeWin")).IsDisposed));
             CloseWithoutSaving(main);
         }

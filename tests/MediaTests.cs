@@ -121,8 +121,11 @@ namespace Tests
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
 
+            // The address typed into the window's 流媒体 panel.
             StreamMediaInfo info = StreamMediaInfo.Create();
-            info.Url = "http://127.0.0.1:" + port + "/live.mp4";
+            var panel = new StreamMediaPanel();
+            panel.Initialize(1, 1, info);
+            panel.Controls.Find("tbUrl", true).Single().Text = "http://127.0.0.1:" + port + "/live.mp4";
             WindowRenderer renderer = AddWindow(info, new List<object>());
             renderer.Play();
             Assert.True(Pump(() => served > 0, 10000));

@@ -89,9 +89,13 @@ namespace Renriria.LedStudio
             Reset();
         }
 
+        /// <summary>
+        /// The editor cleans every window of a shown program but the selected one (after 打开, and
+        /// while the program's background is edited); the drawn picture is the window's content,
+        /// so it stays.
+        /// </summary>
         public override void Clean()
         {
-            window.Panel.SetImage(null);
         }
 
         public override void Destroy()

@@ -1266,6 +1266,8 @@ namespace Renriria.LedStudio
                     this.RemoveCanvasTab(canvas);
                     System.GC.Collect();
                 }
+                // The property panel shows the remaining tab's selection, no window of a removed canvas.
+                this.UpdatePropertyPanel();
             }
         }
 

@@ -132,6 +132,7 @@ namespace Renriria.LedStudio
 
         private void tbUrl_TextChanged(object sender, EventArgs e)
         {
+            streamMediaInfo.Url = tbUrl.Text;
             OnChangeWindowInfo();
         }
     }
