@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -455,17 +456,13 @@ namespace Tests
             /// </summary>
             public void Dispose()
             {
-                int self = Process.GetCurrentProcess().Id;
-                foreach (string dir in Directory.GetDirectories("/proc").Where(d => File.Exists(d + "/cmdline")))
+                foreach (string dir in Children("UsbComm.exe").ToList())
                 {
                     try
                     {
-                        if (File.ReadAllText(dir + "/cmdline").Contains("UsbComm.exe") && File.ReadAllLines(dir + "/status").Contains("PPid:\t" + self))
-                        {
-                            var helper = Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
-                            helper.Kill();
-                            helper.WaitForExit();
-                        }
+                        var helper = Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
+                        helper.Kill();
+                        helper.WaitForExit();
                     }
                     catch (SystemException) { }
                 }
@@ -475,6 +472,19 @@ namespace Tests
                 pipe.Destroy();
                 Main.Hide();
             }
+        }
+
+        /// <summary>
+        /// The /proc folders of this process's children whose command line names exe.
+        /// </summary>
+        static IEnumerable<string> Children(string exe)
+        {
+            string self = "PPid:\t" + Process.GetCurrentProcess().Id;
+            return Directory.GetDirectories("/proc").Where(d =>
+            {
+                try { return File.ReadAllText(d + "/cmdline").Contains(exe) && File.ReadAllLines(d + "/status").Contains(self); }
+                catch (SystemException) { return false; }
+            });
         }
 
         readonly MainForm main;
@@ -519,14 +529,8 @@ namespace Tests
             {
                 Environment.CurrentDirectory = cwd;
             }
-            string self = "PPid:\t" + Process.GetCurrentProcess().Id;
-            bool Started(string d)
-            {
-                try { return File.ReadAllText(d + "/cmdline").Contains("LedStudio.exe") && File.ReadAllLines(d + "/status").Contains(self); }
-                catch (IOException) { return false; }
-            }
             string dir = null;
-            Ui.Until(() => (dir = Directory.GetDirectories("/proc").FirstOrDefault(Started)) != null);
+            Ui.Until(() => (dir = Children("LedStudio.exe").FirstOrDefault()) != null);
             Assert.NotNull(dir);
             var player = Process.GetProcessById(int.Parse(Path.GetFileName(dir)));
             Ui.Pump(5000);
