@@ -15,7 +15,11 @@ namespace Tests
     /// </summary>
     public class ConnectTests
     {
-        static DeviceType Connect(byte model, out bool connected)
+        /// <summary>
+        /// With split set, each reply of more than split bytes is written in two pieces, the
+        /// header and split bytes of its data first.
+        /// </summary>
+        static DeviceType Connect(byte model, out bool connected, int split = 0)
         {
             var pipe = new PipeServer();
             DeviceType device;
@@ -39,7 +43,14 @@ namespace Tests
                             var frame = new byte[4 + reply.Length];
                             frame[0] = header[0]; frame[1] = header[1]; frame[2] = (byte)reply.Length;
                             reply.CopyTo(frame, 4);
-                            toServer.Write(frame, 0, frame.Length);
+                            int first = split > 0 && reply.Length > split ? 4 + split : frame.Length;
+                            toServer.Write(frame, 0, first);
+                            if (first < frame.Length)
+                            {
+                                toServer.Flush();
+                                Thread.Sleep(50);
+                                toServer.Write(frame, first, frame.Length - first);
+                            }
                         }
                     }
                     catch (IOException) { }
@@ -67,6 +78,8 @@ namespace Tests
         {
             Assert.Equal(DeviceType.KS600Plus, Connect(5, out bool connected));
             Assert.True(connected);
+            // A reply whose data arrives in two pieces is read whole.
+            Assert.Equal(DeviceType.KS600Plus, Connect(5, out connected, 2));
         }
 
         [Fact]

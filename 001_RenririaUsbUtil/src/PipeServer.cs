@@ -171,9 +171,15 @@ namespace Renriria.UsbUtil
                 packet.data = new byte[packet.len];
                 try
                 {
-                    // Read may return fewer bytes than len, so a partial payload is handed on and
-                    // only the debug assert notices.
-                    count = binaryReader.Read(packet.data, 0, packet.len);
+                    // Read may return fewer bytes than len, so keep reading until the payload is
+                    // complete or the client closes the pipe.
+                    count = 0;
+                    while (count < packet.len)
+                    {
+                        int n = binaryReader.Read(packet.data, count, packet.len - count);
+                        if (n == 0) break;
+                        count += n;
+                    }
                 }
                 catch (Exception ex)
                 {
