@@ -352,6 +352,17 @@ namespace Tests
             Assert.Equal(new byte[] { 0, 0, 1, 64 }, Vcm(0xA72010, 4));               // from x 320
             Assert.Equal(new byte[] { 0, 16, 0, 8 }, Vcm(0xA72000, 4));
             Assert.Equal(new byte[] { 0, 0, 1, 0 }, Vcs(1, 1, 0xDA000167, 4));
+            Assert.Equal(0, Vcm(0xA70A00, 4)[3]);   // port 3 has no cards, so no window
+
+            // An edit that the user declines to apply lets the editor close.
+            form = new BoxLayoutForm(d.Conn, d.SendCard, 16, 8, 768, 64);
+            form.InitBoxLayout(Layout(1, 0, 0));
+            form.Show();
+            Click(form, "menuSelectP2_ItemClick");
+            Call(form, "screenPanel_KeyDown", null, new KeyEventArgs(Keys.Right));
+            Run(form.Close, () => !form.Visible, t => true);
+            Assert.False(form.Visible);
+            Assert.Equal("大屏连接已修改，是否应用？", texts.Last());
         }
 
         //--------------------------------------------------------------------

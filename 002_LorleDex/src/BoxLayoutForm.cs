@@ -1396,10 +1396,10 @@ namespace LorleDex
                     initLayoutJson = Util.ToJson(boxLayout);
                     UpdateToolbarButtons();
                 }
+                // The close is cancelled when the user applies. Declining to apply lets the form
+                // close without sending.
+                e.Cancel = true;
             }
-            // The close is cancelled here whether or not the user applies. The form only closes
-            // once the layout matches the applied snapshot, through the unchanged branch above.
-            e.Cancel = true;
         }
 
         /// <summary>
@@ -1468,15 +1468,16 @@ namespace LorleDex
                     selectedBox = node;
                     break;
                 }
-                break;
+                if(selectedBox != null)
+                    break;
             }
             if(selectedBox == null)
             {
                 cb(true, "");
                 return;
             }
-            // Whether card data is sent is decided from the first card of the first port in
-            // enumeration order alone. Equal tags mean this BDT was already sent, and the step
+            // Whether card data is sent is decided from the first card of the first port that
+            // has cards, in enumeration order, alone. Equal tags mean this BDT was already sent, and the step
             // succeeds without sending.
             if(selectedBox.bdtTag == selectedBox.lastBdtTag)
             {
@@ -1594,13 +1595,13 @@ namespace LorleDex
                 return;
             }
             string msg = "";
-            // All four ports are set, and a port missing from the layout is sent an empty
-            // rectangle list. Window size, then image offset, each is awaited before the next. The
+            // All four ports are set, and a port missing from the layout or without cards is sent
+            // an empty rectangle list. Window size, then image offset, each is awaited before the next. The
             // first failure ends the whole call.
             for(int p = 0; p < 4; ++p)
             {
                 List<Rect> rectList = new List<Rect>();
-                if(layout.ContainsKey(p))
+                if(layout.ContainsKey(p) && layout[p].Count > 0)
                 {
                     var nodes = layout[p];
                     Rect rect = GetWindowRect(nodes);
