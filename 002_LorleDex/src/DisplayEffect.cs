@@ -80,6 +80,12 @@ namespace LorleDex
 		/// BrightnessRatio are ignored.
 		/// </summary>
 		public static bool operator ==(DisplayEffect a, DisplayEffect b) {
+			if (ReferenceEquals(a, b)) {
+				return true;
+			}
+			if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) {
+				return false;
+			}
 			if (a.DisplayModel != b.DisplayModel) {
 				return false;
 			}
