@@ -362,6 +362,7 @@ namespace LorleDex
                 }
             }
 
+            isVerifying = doVerify && !this.isCancel && !writeError && !timeout;
             isWriting = false;
             if (this.isCancel == true)
             {
@@ -380,7 +381,7 @@ namespace LorleDex
                 OnWriteOver(OperationResult.Success);
             }
 
-            if (doVerify == false) return;
+            if (isVerifying == false) return;
 
             // 回读校验
             isVerifying = true;
