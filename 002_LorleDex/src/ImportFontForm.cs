@@ -128,7 +128,7 @@ namespace LorleDex
             {
                 length = (int)(new System.IO.FileInfo(file).Length);
                 typeData = new byte[length]; //声明存放字库文件数据的数组
-                using (BinaryReader binRead = new BinaryReader(System.IO.File.Open(file, FileMode.Open)))
+                using (BinaryReader binRead = new BinaryReader(System.IO.File.Open(file, FileMode.Open, FileAccess.Read)))
                 {
                     binRead.Read(typeData, 0, length);
                 }
@@ -174,7 +174,7 @@ namespace LorleDex
             // The file is read again here because filename may be the preselected default. The
             // buffer stays referenced in dataBuf for the whole write.
             dataBuf = new byte[length];
-            using (BinaryReader reader = new BinaryReader(System.IO.File.Open(filename, FileMode.Open)))
+            using (BinaryReader reader = new BinaryReader(System.IO.File.Open(filename, FileMode.Open, FileAccess.Read)))
             {
                 reader.Read(dataBuf, 0, length);
             }
