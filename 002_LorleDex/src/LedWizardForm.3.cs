@@ -98,11 +98,16 @@ namespace LorleDex {
                 return;
             }
             var msg = "";
-            // All four ports are always sent. A port missing from vcsLayout gets an empty window
-            // list.
+            // All four ports are always sent. A port missing from the layout in use, or without cards,
+            // gets an empty window list.
             for (int px = 0; px < 4; px++) {
                 var wndList = new List<Rect>();
-                if (vcsLayout.ContainsKey(px)) {
+                if (cardConnection == RxCardConnectionType.Customized) {
+                    if (boxLayout.ContainsKey(px) && boxLayout[px].Count > 0) {
+                        wndList.Add(GetWindowRect(boxLayout[px]));
+                    }
+                }
+                else if (vcsLayout.ContainsKey(px)) {
                     var rects = vcsLayout[px];
                     var rect = GetWindowRect(rects);
                     wndList.Add(rect);
