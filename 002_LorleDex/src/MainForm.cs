@@ -330,6 +330,10 @@ namespace LorleDex
                     }));
                 });
                 waitForm.ShowDialog();
+                if (error)
+                {
+                    return;
+                }
             }
             waitForm.SetDescription("正在检测接收卡...");
             tasks = new List<Task> {
@@ -477,6 +481,7 @@ namespace LorleDex
             if (!Util.IsRenririaMode(sendcard.Mode))
             {
                 Util.ShowErrorMessage("多功能卡只支持在博远系统下使用", "错误", MessageBoxIcon.Hand);
+                return;
             }
             task = new Task((cb) => { sendcard.QueryVcsInfo(cb, Constants.DefaultWaitTime); }, "");
             if (!Util.RunSingleTask(this, "正在检测多功能卡...", task, out msg))
