@@ -14,6 +14,7 @@ namespace LorleDex
         private const string LIBRARY_FILE = "ModuleList.json";
         private const string MODULE_FOLDER = "ModuleFiles";
         private static List<ModuleItem> moduleList = new List<ModuleItem>();
+        private static bool loadFailed = false;
 
         public static List<string> GetVendorList()
         {
@@ -76,6 +77,10 @@ namespace LorleDex
 
         private static void DeleteEmptyForder()
         {
+            if (loadFailed)
+            {
+                return;
+            }
             List<string> vendorList = GetVendorList();
             string path = Environment.CurrentDirectory + "\\ModuleFiles";
             DirectoryInfo directoryInfo = new DirectoryInfo(path);
@@ -113,12 +118,17 @@ namespace LorleDex
             catch (Exception ex)
             {
                 Console.WriteLine("ModuleLibrary.LoadJson: {0}", ex.Message);
+                return null;
             }
             return result;
         }
 
         public static void Save()
         {
+            if (loadFailed)
+            {
+                return;
+            }
             string libaryFile = GetLibaryFile();
             using (StreamWriter streamWriter = File.CreateText(libaryFile))
             {
@@ -140,9 +150,14 @@ namespace LorleDex
             catch (Exception ex)
             {
                 Console.WriteLine("ModuleLibrary.Load: {0}", ex.Message);
-                json = "";
+                json = File.Exists(libaryFile) ? null : "";
             }
-            moduleList = LoadJson(json);
+            moduleList = (json == null) ? null : LoadJson(json);
+            loadFailed = moduleList == null;
+            if (loadFailed)
+            {
+                moduleList = new List<ModuleItem>();
+            }
         }
 
         private static string GetLibaryFile()
@@ -161,6 +176,11 @@ namespace LorleDex
             string text = Environment.CurrentDirectory + "\\ModuleFiles\\" + vendorName;
             Directory.CreateDirectory(text);
             return text + "\\" + moduleName + ".mdr";
+        }
+
+        private static bool IsValidName(string name)
+        {
+            return name != null && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && name != "." && name != "..";
         }
 
         private static ModuleItem FindModule(string vendorName, string moduleName)
@@ -372,11 +392,11 @@ namespace LorleDex
                             {
                                 json = streamReader.ReadToEnd();
                             }
-                            List<ModuleItem> list = LoadJson(json);
+                            List<ModuleItem> list = LoadJson(json) ?? new List<ModuleItem>();
                             foreach (ModuleItem item in list)
                             {
                                 string text2 = tempFile + "\\" + item.ModulePath;
-                                if (File.Exists(text2))
+                                if (IsValidName(item.VendorName) && IsValidName(item.ModuleName) && File.Exists(text2))
                                 {
                                     item.ModulePath = text2;
                                     validItems.Add(item);
