@@ -266,9 +266,12 @@ namespace LorleDex {
         }
 
         /// <summary>
-        /// The panel shows whichever window id the event reports, while apply sends to window 1.
+        /// The panel shows only window 1, the window that apply sends to. Other ids are ignored.
         /// </summary>
         private void OnWindowChanged(byte id) {
+            if (id != 1) {
+                return;
+            }
             ProcessorWindow newWindow = controller.GetWindow(id);
             windowLeft = newWindow.left;
             windowTop = newWindow.top;
