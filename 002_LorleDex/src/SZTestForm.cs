@@ -185,19 +185,19 @@ namespace LorleDex
 
             var tasks = new List<Task>()
             {
-                new Task((callback) => sendcard.SetVcmDisplayRect(rect, cb)),
+                new Task((callback) => sendcard.SetVcmDisplayRect(rect, callback)),
 
-                new Task((callback) => sendcard.SetVcmPxWindow(0, windows, cb)),
-                new Task((callback) => sendcard.SetVcmPxOffset(0, windows, cb)),
+                new Task((callback) => sendcard.SetVcmPxWindow(0, windows, callback)),
+                new Task((callback) => sendcard.SetVcmPxOffset(0, windows, callback)),
 
-                new Task((callback) => sendcard.SetVcmPxWindow(1, windows, cb)),
-                new Task((callback) => sendcard.SetVcmPxOffset(1, windows, cb)),
+                new Task((callback) => sendcard.SetVcmPxWindow(1, windows, callback)),
+                new Task((callback) => sendcard.SetVcmPxOffset(1, windows, callback)),
 
-                new Task((callback) => sendcard.SetVcmPxWindow(2, windows, cb)),
-                new Task((callback) => sendcard.SetVcmPxOffset(2, windows, cb)),
+                new Task((callback) => sendcard.SetVcmPxWindow(2, windows, callback)),
+                new Task((callback) => sendcard.SetVcmPxOffset(2, windows, callback)),
 
-                new Task((callback) => sendcard.SetVcmPxWindow(3, windows, cb)),
-                new Task((callback) => sendcard.SetVcmPxOffset(3, windows, cb)),
+                new Task((callback) => sendcard.SetVcmPxWindow(3, windows, callback)),
+                new Task((callback) => sendcard.SetVcmPxOffset(3, windows, callback)),
             };
             Util.RunTasks(tasks, cb);
         }
