@@ -96,7 +96,7 @@ namespace LorleDex {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(634, 254);
+            this.ClientSize = new System.Drawing.Size(634, 367);
             this.Controls.Add(this.btnTest2);
             this.Controls.Add(this.btnTest1);
             this.Controls.Add(this.btnUpgradeMultiple2);
