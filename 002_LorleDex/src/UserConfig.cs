@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +11,47 @@ namespace LorleDex
         private const string CONFIG_FILE = "UserConfig.json";
 
         private static Dictionary<string, object> _dict = null;
+
+        private class ConfigTypeBinder : DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (!IsAllowed(type))
+                {
+                    throw new JsonSerializationException("Type not permitted in config: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type == null)
+                {
+                    return false;
+                }
+                if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type.Assembly == typeof(UserConfig).Assembly)
+                {
+                    return true;
+                }
+                if (type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+                if (type.IsGenericType && type.Namespace == "System.Collections.Generic")
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (!IsAllowed(arg))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                return false;
+            }
+        }
 
         private static Dictionary<string, object> dict
         {
@@ -110,7 +152,8 @@ namespace LorleDex
             {
                 _dict = JsonConvert.DeserializeObject<Dictionary<string, object>>(json, new JsonSerializerSettings
                 {
-                    TypeNameHandling = TypeNameHandling.Auto
+                    TypeNameHandling = TypeNameHandling.Auto,
+                    SerializationBinder = new ConfigTypeBinder()
                 });
             }
             catch (Exception ex)
