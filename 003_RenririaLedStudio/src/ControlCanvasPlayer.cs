@@ -89,6 +89,8 @@ namespace Renriria.LedStudio
                         curLedCanvas.ShowNormalProgram(programPlayer.ProgramId, prog.BackImage, prog.BackImageLayout);
                     else
                         curLedCanvas.ShowNormalProgram(programPlayer.ProgramId, prog.BackColor);
+                    programPlayer.ProgramOver -= GetProgramState;
+                    programPlayer.ProgramOver += GetProgramState;
                     programPlayer.Play();
                 }
             }
@@ -110,9 +112,8 @@ namespace Renriria.LedStudio
                 {
                     IProgramPlayer programPlayer = GetCurProgramPlayer(currentProgramIndex);
                     if (programPlayer == null) return;
-                    // Only the current player is unsubscribed and stopped here, and it is never
-                    // subscribed again, so playing again after Stop does not advance past this
-                    // program when it ends.
+                    // Only the current player is unsubscribed and stopped here; Play subscribes it
+                    // again before playing it.
                     programPlayer.ProgramOver -= GetProgramState;
                     programPlayer.Stop();
                 }
