@@ -78,6 +78,11 @@ namespace Renriria.LedStudio
                     WindowInfo winInfo = programInfo.GetWindowByIndex(i);
                     IWindowPlayer player;
                     player = ledCanvas.GetWindowPlayer(ProgramId, winInfo.Id);
+                    if (!(programInfo as NormalProgram).PlayByLength)
+                    {
+                        player.PlayOver -= OnSetRendererFlag;
+                        player.PlayOver += OnSetRendererFlag;
+                    }
                     // An infinite window never raises PlayOver, so it is pre-marked finished or
                     // the program could never end.
                     if (player.IsInfinite)
@@ -135,7 +140,7 @@ namespace Renriria.LedStudio
         public void Stop()
         {
 
-            if (IsPlaying)
+            if (IsPlaying || IsPaused)
             {
                 for (int i = 0; i < windowCount; ++i)
                 {
@@ -156,6 +161,7 @@ namespace Renriria.LedStudio
 
                 IsPlaying = false;
                 IsPaused = false;
+                btimerOff = true;
                 if (timer != null)
                 {
                     timer.Stop();
@@ -184,9 +190,8 @@ namespace Renriria.LedStudio
                 {
                    Music.PauseMusic();
                 }
-                // Pause leaves IsPaused false, so each later Pause call runs again and resets
-                // dtPause.
-                IsPaused = false;
+                // Pause sets IsPaused, so later Pause calls do not reset dtPause until Resume.
+                IsPaused = true;
                 IsPlaying = false;
 
                 // While btimerOff is false, ticks are ignored, so paused time does not count
@@ -212,6 +217,7 @@ namespace Renriria.LedStudio
             }
 
             btimerOff = true;
+            IsPaused = false;
             IsPlaying = true;
         }
 
