@@ -223,6 +223,7 @@ namespace Renriria.LedStudio
             _panel.SetImageLayout(layout);
             _panel.BackColor = BackColor;
             Bitmap result = _panel.GetImage();
+            if (_panel.BackgroundImage != null) _panel.BackgroundImage.Dispose();
             _panel.Dispose();
 
             // The cache keeps its own copy, because the caller owns and may dispose result.
