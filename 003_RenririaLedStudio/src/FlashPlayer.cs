@@ -64,6 +64,7 @@ namespace Renriria.LedStudio
 
         public void Play()
         {
+            FlashBox.Show();
             Reset();
             timer.Start();
         }
@@ -81,7 +82,7 @@ namespace Renriria.LedStudio
         }
         public void Resume()
         {
-            Reset();
+            FlashBox.Play();
             timer.Start();
         }
         public void OnCommand(string name, object param)
