@@ -343,6 +343,15 @@ namespace Tests
             Assert.Single(canvases);
             Assert.IsType<LogoPanel>(Field(main, "propertyPanel"));
             Assert.True(removed.All(c => c.IsDisposed && ((Form)Field(c, "noticeWin")).IsDisposed));
+
+            // A canvas moved in the dialog takes its windows along.
+            Click(Tree(main), "btnNormalProgram");
+            Click(Tree(main), "btnStaticText");
+            var window = Window(main, Programs(Tree(main))[0], 0);
+            int left = window.Left;
+            OnModal<SoftwareSettingForm>(f => { Find<NumericUpDown>(f, "numX").Value = 200; f.Close(); });
+            Click(main, "menuSoftwareSetting");
+            Assert.Equal(left + 200, window.Left);
             CloseWithoutSaving(main);
         }
 

@@ -527,6 +527,9 @@ namespace Renriria.LedStudio
                 throw new Exception("Cannot find display window: id = " + id + ", group = " + group);
             }
 
+            if (gripWindow.Window == target) {
+                gripWindow.DetachFromWindow();
+            }
             target.Close();
             windows[group].Remove(target);
         }
@@ -560,7 +563,7 @@ namespace Renriria.LedStudio
 
             var win = list.Find(x => x.Id == id);
             int idx = list.IndexOf(win);
-            if (idx < list.Count - 1)
+            if (idx >= 0 && idx < list.Count - 1)
             {
                 int post = idx + 1;
                 list[idx] = list[post];
@@ -587,7 +590,7 @@ namespace Renriria.LedStudio
 
             var win = list.Find(x => x.Id == id);
             int idx = list.IndexOf(win);
-            if (idx < list.Count - 1)
+            if (idx >= 0 && idx < list.Count - 1)
             {
                 list.Remove(win);
                 list.Add(win);
@@ -940,8 +943,7 @@ namespace Renriria.LedStudio
                 int dy = -(Top + Height + 1000);
                 MoveCanvas(0, dy);
             } else {
-                Left = rect.X;
-                Top = rect.Y;
+                MoveCanvas(rect.X - Left, rect.Y - Top);
             }
         }
 
