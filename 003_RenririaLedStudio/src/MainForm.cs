@@ -2165,6 +2165,7 @@ namespace Renriria.LedStudio
 
         #region PlayTime
         private System.Windows.Forms.Timer timer;
+        private DateTime lastTickSecond = DateTime.MinValue;
 
         private void MenuPlayTimeList_Click(object sender, EventArgs e)
         {
@@ -2197,6 +2198,11 @@ namespace Renriria.LedStudio
         private void OnTimerTick(Object o, EventArgs e)
         {
             DateTime dt = System.DateTime.Now;
+            // Each clock second is handled once, even though the timer ticks about twice in it.
+            DateTime tickSecond = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
+            if (tickSecond == lastTickSecond)
+                return;
+            lastTickSecond = tickSecond;
             int count = ProSettingInfo.PlayTimeList.Count;
 
             for (int i = 0; i < count; ++i)
