@@ -338,6 +338,7 @@ namespace Renriria.LedStudio
             li.Tag = newItem;
             listView.Items.Add(li);
             li.Selected = true;
+            OnChangeWindowInfo();
             ShowEditor(newItem);
         }
 
