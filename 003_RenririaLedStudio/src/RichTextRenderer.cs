@@ -367,6 +367,7 @@ namespace Renriria.LedStudio
                     g.ReleaseHdc(hdc);
                 }
             }
+            rtb.Dispose();
             Bitmap bmp = AdjustBitmap(orgBmp, pageHeight, backColor);
             orgBmp.Dispose();
             return bmp;
