@@ -345,7 +345,7 @@ namespace Renriria.LedStudio
                 // WM_NCHITTEST packs the cursor position in screen coordinates, X in the low 16
                 // bits and Y in the high 16 bits; it is converted to client coordinates before
                 // being compared with the panels and grips.
-                screenPoint = new Point(lParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+                screenPoint = new Point((short)(lParam.ToInt32() & 0xffff), m.LParam.ToInt32() >> 16);
 
                 Point point = PointToClient(screenPoint);
 
