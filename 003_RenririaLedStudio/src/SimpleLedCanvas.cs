@@ -199,7 +199,7 @@ namespace Renriria.LedStudio {
             if (m.Msg == WM_NCHITTEST) {
                 HitTest ht = HitTest.Ignore;
                 // LParam packs the cursor's screen X in the low word and Y in the high word.
-                Point p = new Point(m.LParam.ToInt32() & 0xFFFF, m.LParam.ToInt32() >> 16);
+                Point p = new Point((short)(m.LParam.ToInt32() & 0xFFFF), (short)(m.LParam.ToInt32() >> 16));
                 p = PointToClient(p);
 
                 if (IsLocked) {
@@ -969,8 +969,8 @@ namespace Renriria.LedStudio {
             foreach (SimpleDisplayWindow window in windows) {
                 if (window.Renderer != null) {
                     window.Renderer.SimpleStop();
-                    window.Close();
                 }
+                window.Close();
             }
             windows.Clear();
             IsPlaying = false;
