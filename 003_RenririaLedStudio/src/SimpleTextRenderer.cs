@@ -207,6 +207,7 @@ namespace Renriria.LedStudio
             }
             if ((playing) && paused)
             {
+                lastTick = DateTime.Now.Ticks;
                 return;
             }
 
