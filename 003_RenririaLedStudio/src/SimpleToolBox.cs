@@ -373,13 +373,13 @@ namespace Renriria.LedStudio
 
             ProjectInfo pi = GetCurrentProject();
 
-            // This also becomes the baseline for IsProjectChanged.
-            projectContent = pi.SaveToString();
+            // Once written, this also becomes the baseline for IsProjectChanged.
+            string content = pi.SaveToString();
             try
             {
                 using (StreamWriter sw = File.CreateText(fileName))
                 {
-                    sw.WriteLine(projectContent);
+                    sw.WriteLine(content);
                 }
             }
             catch (Exception e)
@@ -389,7 +389,8 @@ namespace Renriria.LedStudio
             }
 
             MessageBox.Show("模式" + index + "保存成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            // The mode number is set only after the write succeeds.
+            // The mode number and baseline are set only after the write succeeds.
+            projectContent = content;
             mode = index;
             UpdateModeButtons();
         }
