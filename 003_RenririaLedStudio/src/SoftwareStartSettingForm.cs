@@ -270,8 +270,8 @@ namespace Renriria.LedStudio
                 string fullVal = @"""" + fileName + @""" -expert";
 
                 // The Run key is under LocalMachine, so writing it needs administrator rights. Any
-                // exception is only written to the console, and the checkbox keeps whatever state
-                // the user gave it.
+                // exception is written to the console and reported, and the checkbox is set back
+                // to its earlier state.
                 reg = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 
                 if (isAutoRun)
@@ -294,6 +294,10 @@ namespace Renriria.LedStudio
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                Util.ShowMessageBox("程序设置失败!");
+                updatingControls = true;
+                cbAutomaticStart.Checked = !isAutoRun;
+                updatingControls = false;
             }
             finally
             {
@@ -446,7 +450,7 @@ namespace Renriria.LedStudio
                 string name = fileName.Substring(fileName.LastIndexOf(@"\") + 1);
                 string fullVal = @"""" + fileName + @""" -expert";
 
-                reg = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                reg = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", false);
 
                 if (reg == null) 
                 {
