@@ -588,7 +588,7 @@ namespace Renriria.LedStudio {
                 dataGridView1.Rows[i].Height = item.RowHeight[i];
             }
 
-            for (int i = 0; i < item.ColumnWidth.Count; i++) {
+            for (int i = 0; i < dataGridView1.Columns.Count && i < item.ColumnWidth.Count; i++) {
                 dataGridView1.Columns[i].Width = item.ColumnWidth[i];
             }
             syncingSize = false;
