@@ -214,8 +214,8 @@ namespace Renriria.LedStudio
             int titleHeight = GetTitleHeight(item);
 
             // 1px表示1个像素的边框大小
-            int onePageWidth = (width - GridSize) / item.ColumnWidth.Count - GridSize;
-            int onePageHeight = (height - titleHeight - GridSize) / item.RowHeight.Count - GridSize;
+            int onePageWidth = (width - GridSize) / Math.Max(item.ColumnWidth.Count, 1) - GridSize;
+            int onePageHeight = (height - titleHeight - GridSize) / Math.Max(item.RowHeight.Count, 1) - GridSize;
 
             // Clamps to at least one pixel when the panel is too small for the cell count.
             if (onePageWidth < GridSize)
