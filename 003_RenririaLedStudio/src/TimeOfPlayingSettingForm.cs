@@ -192,6 +192,7 @@ namespace Renriria.LedStudio
             playTimeEditForm.Initialize(this.projectInfo, index);
             playTimeEditForm.AddPlayTime += this.EventFun;
             playTimeEditForm.ShowDialog();
+            this.OnChangedParam();
         }
 
         private void cbPlaying_CheckedChanged(object sender, EventArgs e)
@@ -210,6 +211,7 @@ namespace Renriria.LedStudio
             playTimeEditForm.Initialize(this.projectInfo, index);
             playTimeEditForm.AddPlayTime += this.EventFun;
             playTimeEditForm.ShowDialog();
+            this.OnChangedParam();
         }
     }
 }
