@@ -233,7 +233,7 @@ namespace Renriria.LedStudio
         private void TimeStopsZeroCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             timingInfo.TimeStopsZero = TimeStopsZeroCheckBox.Checked;
-            TimeSpan ts = ArrivalTimePicker.Value - DateTime.Now;
+            TimeSpan ts = timingInfo.TimingTime - DateTime.Now;
             // The command is sent only when the option is switched on and the target is already in
             // the past. It is not held back by updateControl.
             if (timingInfo.TimeStopsZero && ts < new TimeSpan(0, 0, 0))
