@@ -159,7 +159,7 @@ namespace Renriria.LedStudio
         {
             string disk = lbDisks.Text;
             // Reselecting the stored drive sends no change notice and no second preview.
-            if (vcdDvdInfo.Disk != disk)
+            if (!updatingControls && vcdDvdInfo.Disk != disk)
             {
                 vcdDvdInfo.Disk = disk;
                 OnChangeWindowInfo();
