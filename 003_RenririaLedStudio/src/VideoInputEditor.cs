@@ -126,6 +126,11 @@ namespace Renriria.LedStudio
 
         private void cboInput_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (updatingControls)
+            {
+                return;
+            }
+
             // The device name is stored first, so the preview started below uses the new choice.
             videoInputInfo.VideoDevice = cboInput.Text;
             OnChangeWindowInfo();
