@@ -178,9 +178,10 @@ namespace Renriria.LedStudio
             // PlayByTime is set first because numTime_ValueChanged still writes the shown value
             // back, and it must go to the matching field. The flag only stops a second
             // ParamChanged.
+            var wasUpdating = updatingControls;
             updatingControls = true;
             UpdatePlayTime();
-            updatingControls = false;
+            updatingControls = wasUpdating;
 
             OnChangeParam();
         }
