@@ -623,6 +623,7 @@ namespace Renriria.LedStudio
             cbNowTem.Checked = weatherForecastInfo.bNowTemperature;
             cbWent.Checked = weatherForecastInfo.bWent;
             cbMultShow.Checked = weatherForecastInfo.MultiLine;
+            numUpdateTime.Value = weatherForecastInfo.UpdateTime;
             BackColorButton.BackColor = weatherForecastInfo.BackColor;
             Font font = GetInfoFont();
             FontcolorButton.BackColor = weatherForecastInfo.FontColor;
@@ -812,6 +813,7 @@ namespace Renriria.LedStudio
 
         private void cbProvinces_SelIndexChanged(object sender, EventArgs e)
         {
+            if (cbProvinces.SelectedItem == null) return;
             string ss = cbProvinces.SelectedItem.ToString();
             cbCity.Items.Clear();
             weatherServer.GetCity(cbCity, ss);
