@@ -172,8 +172,13 @@ namespace Tests
                 {
                     Util.CreateRendererForWindow(window, info);
                     label = window.Panel.Controls[0];
+                    window.Renderer.Play();
                 }, () => !label.Text.Contains("--"));
                 Assert.Equal("上海：多云；温度：9℃/15℃；风力：东风3级；紫外线：弱；当前温度：12℃；湿度：64%", label.Text);
+                // The weather that comes in while playing leaves the text scrolling.
+                int top = label.Top;
+                Pump(() => { }, () => label.Top != top);
+                Assert.NotEqual(top, label.Top);
             }
         }
     }

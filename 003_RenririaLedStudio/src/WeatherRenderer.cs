@@ -182,7 +182,7 @@ namespace Renriria.LedStudio
                 fs |= FontStyle.Underline;
             if (windowInfo.Strikeout)
                 fs |= FontStyle.Strikeout;
-            // A new Font is built on every Reset, including the one the weather callback triggers.
+            // A new Font is built on every Reset.
             label.Font = new Font(windowInfo.FontName, windowInfo.FontSize, fs);
 
             label.Left = 0;
@@ -300,9 +300,8 @@ namespace Renriria.LedStudio
         }
 
         /// <summary>
-        /// The callback replaces weatherInfo and calls Reset, which stops both timers and puts the
-        /// label back at the origin. A running scroll then stays halted until Play or Preview
-        /// starts it again.
+        /// The callback replaces weatherInfo and refreshes the label text, leaving both timers and
+        /// the label position as they are.
         /// </summary>
         private void UpdateWeather()
         {
@@ -310,7 +309,7 @@ namespace Renriria.LedStudio
             weatherServer.GetWeatherAsync(windowInfo.City, (WeatherInfo info) =>
             {
                 weatherInfo = info;
-                Reset();
+                UpdateLabel();
             });
         }
 
