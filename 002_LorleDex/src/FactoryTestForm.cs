@@ -255,12 +255,12 @@ namespace LorleDex
 
         private void SetWindowRect(Dictionary<int, List<BoxNode>> layout, Callback cb)
         {
-            // All four ports 0 to 3 are always sent. A port missing from the layout is sent an
-            // empty rect list rather than being skipped.
+            // All four ports 0 to 3 are always sent. A port missing from the layout, or without cards,
+            // is sent an empty rect list rather than being skipped.
             for(int port = 0; port < 4; port++)
             {
                 List<Rect> rects = new List<Rect>();
-                if (layout.ContainsKey(port))
+                if (layout.ContainsKey(port) && layout[port].Count > 0)
                 {
                     var nodes = layout[port];
                     var rect = GetWindowRect(nodes);
