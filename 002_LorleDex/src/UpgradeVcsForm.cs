@@ -513,7 +513,7 @@ namespace LorleDex
                 // The whole file is read once to confirm it can be opened and read. The bytes are
                 // thrown away, and only the length is checked.
                 byte[] content = new byte[fileLen];
-                using (BinaryReader reader = new BinaryReader(File.Open(file, FileMode.Open))) {
+                using (BinaryReader reader = new BinaryReader(File.Open(file, FileMode.Open, FileAccess.Read))) {
                     int n = reader.Read(content, 0, fileLen);
                 }
             }
@@ -548,7 +548,7 @@ namespace LorleDex
             // between the check and this read.
             length = (int)new FileInfo(filename).Length;
             dataBuf = new byte[length];
-            using (BinaryReader reader = new BinaryReader(File.Open(filename, FileMode.Open))) {
+            using (BinaryReader reader = new BinaryReader(File.Open(filename, FileMode.Open, FileAccess.Read))) {
                 int n = reader.Read(dataBuf, 0, length);
             }
 
