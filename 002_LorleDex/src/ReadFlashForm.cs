@@ -53,7 +53,9 @@ namespace LorleDex
             flash = new FlashController(pipe);
             flash.ReadProgress += (m, n) =>
             {
-                // The handler touches controls, so the update is posted to the form's UI thread.
+                // The handler touches controls, so the update is posted to the form's UI thread,
+                // while the form still has one.
+                if (!IsHandleCreated) return;
                 this.BeginInvoke(new Action(() =>
                 {
                     // Integer percent of n out of m. For example, n = 512 and m = 1024 gives 50.
@@ -63,6 +65,7 @@ namespace LorleDex
             };
             flash.ReadOver += r =>
             {
+                if (!IsHandleCreated) return;
                 this.BeginInvoke(new Action(() =>
                 {
                     // This clears the cancel mode whatever the result. Any result other than OK,
@@ -83,6 +86,8 @@ namespace LorleDex
                     }
                 }));
             };
+            // A read still running when the dialog closes is cancelled.
+            FormClosed += (o, e) => { if (reading) flash.Cancel(); };
         }
         #endregion 构造函数
 
