@@ -65,12 +65,12 @@ namespace LorleDex
 
         private static void ConvertToRelativePath()
         {
-            string text = Environment.CurrentDirectory + "\\";
+            string prefix = Environment.CurrentDirectory + "\\";
             foreach (ModuleItem module in moduleList)
             {
-                if (module.ModulePath.StartsWith(text))
+                if (module.ModulePath.StartsWith(prefix))
                 {
-                    module.ModulePath = module.ModulePath.Substring(text.Length);
+                    module.ModulePath = module.ModulePath.Substring(prefix.Length);
                 }
             }
         }
@@ -83,15 +83,15 @@ namespace LorleDex
             }
             List<string> vendorList = GetVendorList();
             string path = Environment.CurrentDirectory + "\\ModuleFiles";
-            DirectoryInfo directoryInfo = new DirectoryInfo(path);
-            DirectoryInfo[] directories = directoryInfo.GetDirectories();
-            foreach (DirectoryInfo directoryInfo2 in directories)
+            DirectoryInfo moduleFolder = new DirectoryInfo(path);
+            DirectoryInfo[] directories = moduleFolder.GetDirectories();
+            foreach (DirectoryInfo vendorFolder in directories)
             {
-                if (vendorList.IndexOf(directoryInfo2.Name) < 0)
+                if (vendorList.IndexOf(vendorFolder.Name) < 0)
                 {
                     try
                     {
-                        directoryInfo2.Delete(recursive: true);
+                        vendorFolder.Delete(recursive: true);
                     }
                     catch (Exception ex)
                     {
@@ -173,9 +173,9 @@ namespace LorleDex
 
         private static string GetModulePath(string vendorName, string moduleName)
         {
-            string text = Environment.CurrentDirectory + "\\ModuleFiles\\" + vendorName;
-            Directory.CreateDirectory(text);
-            return text + "\\" + moduleName + ".mdr";
+            string vendorFolder = Environment.CurrentDirectory + "\\ModuleFiles\\" + vendorName;
+            Directory.CreateDirectory(vendorFolder);
+            return vendorFolder + "\\" + moduleName + ".mdr";
         }
 
         private static bool IsValidName(string name)
@@ -207,10 +207,10 @@ namespace LorleDex
             {
                 throw new Exception("模组文件不存在");
             }
-            string modulePath2 = GetModulePath(vendorName, moduleName);
+            string libraryPath = GetModulePath(vendorName, moduleName);
             try
             {
-                File.Copy(modulePath, modulePath2, overwrite: true);
+                File.Copy(modulePath, libraryPath, overwrite: true);
             }
             catch (Exception ex)
             {
@@ -219,7 +219,7 @@ namespace LorleDex
             }
             if (FindModule(vendorName, moduleName) == null)
             {
-                ModuleItem item = new ModuleItem(vendorName, moduleName, modulePath2);
+                ModuleItem item = new ModuleItem(vendorName, moduleName, libraryPath);
                 moduleList.Add(item);
             }
             Save();
@@ -280,11 +280,11 @@ namespace LorleDex
                     try
                     {
                         string path = Environment.CurrentDirectory + "\\ModuleList.json";
-                        string text = Environment.CurrentDirectory + "\\ModuleFiles";
+                        string moduleFolder = Environment.CurrentDirectory + "\\ModuleFiles";
                         using (ZipFile zipFile = new ZipFile(Encoding.Default))
                         {
                             zipFile.AddFile(path, ".");
-                            zipFile.AddDirectory(text, "ModuleFiles");
+                            zipFile.AddDirectory(moduleFolder, "ModuleFiles");
                             zipFile.Save(file);
                         }
                     }
@@ -328,7 +328,7 @@ namespace LorleDex
             {
                 return;
             }
-            int num = 0;
+            int imported = 0;
             foreach (ModuleItem item in list)
             {
                 string modulePath = GetModulePath(item.VendorName, item.ModuleName);
@@ -341,21 +341,21 @@ namespace LorleDex
                     Console.WriteLine(">>>> Exception: {0}", ex.Message);
                     continue;
                 }
-                num++;
+                imported++;
                 if (FindModule(item.VendorName, item.ModuleName) == null)
                 {
-                    ModuleItem item2 = new ModuleItem(item.VendorName, item.ModuleName, modulePath);
-                    moduleList.Add(item2);
+                    ModuleItem newItem = new ModuleItem(item.VendorName, item.ModuleName, modulePath);
+                    moduleList.Add(newItem);
                 }
             }
             Save();
-            if (num <= 0)
+            if (imported <= 0)
             {
                 Util.ShowInfoMessage("未导入模组文件");
             }
             else
             {
-                Util.ShowInfoMessage("成功导入" + num + "个模组文件");
+                Util.ShowInfoMessage("成功导入" + imported + "个模组文件");
             }
         }
 
@@ -370,17 +370,17 @@ namespace LorleDex
                 {
                     try
                     {
-                        string tempFile = Util.GetTempFile("__unzip__");
-                        if (Directory.Exists(tempFile))
+                        string tempFolder = Util.GetTempFile("__unzip__");
+                        if (Directory.Exists(tempFolder))
                         {
-                            Directory.Delete(tempFile, recursive: true);
+                            Directory.Delete(tempFolder, recursive: true);
                         }
-                        Directory.CreateDirectory(tempFile);
+                        Directory.CreateDirectory(tempFolder);
                         using (ZipFile zipFile = new ZipFile(file, Encoding.Default))
                         {
-                            zipFile.ExtractAll(tempFile);
+                            zipFile.ExtractAll(tempFolder);
                         }
-                        string path = tempFile + "\\ModuleList.json";
+                        string path = tempFolder + "\\ModuleList.json";
                         string json = "";
                         if (!File.Exists(path))
                         {
@@ -395,10 +395,10 @@ namespace LorleDex
                             List<ModuleItem> list = LoadJson(json) ?? new List<ModuleItem>();
                             foreach (ModuleItem item in list)
                             {
-                                string text2 = tempFile + "\\" + item.ModulePath;
-                                if (IsValidName(item.VendorName) && IsValidName(item.ModuleName) && File.Exists(text2))
+                                string extractedFile = tempFolder + "\\" + item.ModulePath;
+                                if (IsValidName(item.VendorName) && IsValidName(item.ModuleName) && File.Exists(extractedFile))
                                 {
-                                    item.ModulePath = text2;
+                                    item.ModulePath = extractedFile;
                                     validItems.Add(item);
                                 }
                             }
@@ -467,17 +467,17 @@ namespace LorleDex
             {
                 moduleList.Sort(delegate (ModuleItem a, ModuleItem b)
                 {
-                    int num = vendorList.IndexOf(a.VendorName);
-                    int num2 = vendorList.IndexOf(b.VendorName);
-                    if (num < 0)
+                    int indexA = vendorList.IndexOf(a.VendorName);
+                    int indexB = vendorList.IndexOf(b.VendorName);
+                    if (indexA < 0)
                     {
-                        num = 100000;
+                        indexA = 100000;
                     }
-                    if (num2 < 0)
+                    if (indexB < 0)
                     {
-                        num2 = 100000;
+                        indexB = 100000;
                     }
-                    return (num >= num2) ? ((num <= num2) ? 0 : 1) : (-1);
+                    return (indexA >= indexB) ? ((indexA <= indexB) ? 0 : 1) : (-1);
                 });
                 Save();
             }
