@@ -82,7 +82,7 @@ namespace LorleDex
                 return;
             }
             List<string> vendorList = GetVendorList();
-            string path = Environment.CurrentDirectory + "\\ModuleFiles";
+            string path = Environment.CurrentDirectory + "\\" + MODULE_FOLDER;
             DirectoryInfo moduleFolder = new DirectoryInfo(path);
             DirectoryInfo[] directories = moduleFolder.GetDirectories();
             foreach (DirectoryInfo vendorFolder in directories)
@@ -162,18 +162,18 @@ namespace LorleDex
 
         private static string GetLibaryFile()
         {
-            return Environment.CurrentDirectory + "\\ModuleList.json";
+            return Environment.CurrentDirectory + "\\" + LIBRARY_FILE;
         }
 
         private static void CheckModuleFolder()
         {
-            string moduleForder = Environment.CurrentDirectory + "\\ModuleFiles";
+            string moduleForder = Environment.CurrentDirectory + "\\" + MODULE_FOLDER;
             Directory.CreateDirectory(moduleForder);
         }
 
         private static string GetModulePath(string vendorName, string moduleName)
         {
-            string vendorFolder = Environment.CurrentDirectory + "\\ModuleFiles\\" + vendorName;
+            string vendorFolder = Environment.CurrentDirectory + "\\" + MODULE_FOLDER + "\\" + vendorName;
             Directory.CreateDirectory(vendorFolder);
             return vendorFolder + "\\" + moduleName + ".mdr";
         }
@@ -279,12 +279,12 @@ namespace LorleDex
                 {
                     try
                     {
-                        string path = Environment.CurrentDirectory + "\\ModuleList.json";
-                        string moduleFolder = Environment.CurrentDirectory + "\\ModuleFiles";
+                        string path = Environment.CurrentDirectory + "\\" + LIBRARY_FILE;
+                        string moduleFolder = Environment.CurrentDirectory + "\\" + MODULE_FOLDER;
                         using (ZipFile zipFile = new ZipFile(Encoding.Default))
                         {
                             zipFile.AddFile(path, ".");
-                            zipFile.AddDirectory(moduleFolder, "ModuleFiles");
+                            zipFile.AddDirectory(moduleFolder, MODULE_FOLDER);
                             zipFile.Save(file);
                         }
                     }
@@ -380,7 +380,7 @@ namespace LorleDex
                         {
                             zipFile.ExtractAll(tempFolder);
                         }
-                        string path = tempFolder + "\\ModuleList.json";
+                        string path = tempFolder + "\\" + LIBRARY_FILE;
                         string json = "";
                         if (!File.Exists(path))
                         {
