@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraBars.Docking and Docking2010: part of a small working replacement of the DevExpress
-// WinForms controls used by 002_LorleDex, built on plain WinForms. A DockPanel is a panel docked to one side of the
+// WinForms controls used by LorleDex, built on plain WinForms. A DockPanel is a panel docked to one side of the
 // form, with its caption on top; controls put into it go into its ControlContainer and fill it. The document manager
 // leaves its client control where the form docks it. Docking options are kept and do nothing.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.Repository, .Controls, .Mask, .Registrator, .Drawing and .ViewInfo: part of a
-// small working replacement of the DevExpress WinForms controls used by 002_LorleDex, built on plain WinForms. A
+// small working replacement of the DevExpress WinForms controls used by LorleDex, built on plain WinForms. A
 // repository item holds an editor's settings ("Properties") and passes the ones that matter on to the WinForms
 // control of its editor; the look-only ones are kept and do nothing.
 using System;

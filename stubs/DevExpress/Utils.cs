@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils, LookAndFeel, Skins and UserSkins: part of a small working replacement of the
-// DevExpress WinForms controls used by 002_LorleDex, built on plain WinForms. Appearance objects pass font and
+// DevExpress WinForms controls used by LorleDex, built on plain WinForms. Appearance objects pass font and
 // colours to the control that owns them; tool tips are shown with a WinForms ToolTip; skins are accepted and do
 // nothing.
 using System;

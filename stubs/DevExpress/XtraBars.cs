@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraBars and XtraBars.Ribbon: part of a small working replacement of the DevExpress
-// WinForms controls used by 002_LorleDex, built on plain WinForms. Bar items become ToolStrip items: a ribbon's
+// WinForms controls used by LorleDex, built on plain WinForms. Bar items become ToolStrip items: a ribbon's
 // quick-access links are shown as a menu strip (sub-items as drop-down menus), a BarManager's bars as tool strips in
 // their dock controls. Clicking an item raises ItemClick; an item taken out of RibbonControl.Items is no longer
 // shown, nor are the items under it. Look-only settings are kept and do nothing.

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraGrid and XtraVerticalGrid: part of a small working replacement of the DevExpress
-// WinForms controls used by 002_LorleDex, built on plain WinForms. GridControl is a DataGridView showing its
+// WinForms controls used by LorleDex, built on plain WinForms. GridControl is a DataGridView showing its
 // DataSource's rows in the main GridView's visible columns (bound by FieldName; bool fields as check boxes, whose
 // clicks are written to the row object at once). PropertyGridControl is a PropertyGrid: SelectedObject's public
 // properties, labelled by [DisplayName], edited through their setters.

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraTab: part of a small working replacement of the DevExpress WinForms controls used by
-// 002_LorleDex, built on plain WinForms. XtraTabControl is a TabControl that raises SelectedPageChanged with the
+// LorleDex, built on plain WinForms. XtraTabControl is a TabControl that raises SelectedPageChanged with the
 // page left and the page shown.
 using System;
 using System.ComponentModel;

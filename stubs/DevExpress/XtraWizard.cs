@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraWizard: part of a small working replacement of the DevExpress WinForms controls used
-// by 002_LorleDex, built on plain WinForms. The wizard shows one page at a time under a caption (the page's Text and
+// by LorleDex, built on plain WinForms. The wizard shows one page at a time under a caption (the page's Text and
 // DescriptionText), with Back, Next (Finish on the last page) and Cancel buttons. A page change raises
 // SelectedPageChanging (which may cancel it or pick another page), then the left page's PageCommit when going
 // forward, the new page's PageInit and SelectedPageChanged. Finish and Cancel close the form unless their handler
