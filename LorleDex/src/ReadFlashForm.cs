@@ -55,8 +55,7 @@ namespace LorleDex
             {
                 // The handler touches controls, so the update is posted to the form's UI thread,
                 // while the form still has one.
-                if (!IsHandleCreated) return;
-                this.BeginInvoke(new Action(() =>
+                Util.PostToUi(this, new Action(() =>
                 {
                     // Integer percent of n out of m. For example, n = 512 and m = 1024 gives 50.
                     int pos = n * 100 / m;
@@ -65,8 +64,7 @@ namespace LorleDex
             };
             flash.ReadOver += r =>
             {
-                if (!IsHandleCreated) return;
-                this.BeginInvoke(new Action(() =>
+                Util.PostToUi(this, new Action(() =>
                 {
                     // This clears the cancel mode whatever the result. Any result other than OK,
                     // Error or Timeout shows no message.

@@ -44,26 +44,26 @@ namespace LorleDex
             flash = new FlashController(pipe);
             // Progress callbacks go through BeginInvoke so the bar is only touched on the UI
             // thread. Example: n = 30 of m = 120 gives 25%.
-            flash.EraseProgress += (m, n) => PostToUi(new Action(() =>
+            flash.EraseProgress += (m, n) => Util.PostToUi(this, new Action(() =>
             {
                 int percent = n * 100 / m;
                 pbProgress.Position = percent;
             }));
-            flash.WriteProgress += (m, n) => PostToUi(new Action(() =>
+            flash.WriteProgress += (m, n) => Util.PostToUi(this, new Action(() =>
             {
                 int percent = n * 100 / m;
                 pbProgress.Position = percent;
             }));
             // When erase finishes, the bar restarts at zero and its caption switches from the
             // erase text to the write text.
-            flash.EraseOver += (r) => PostToUi(new Action(() =>
+            flash.EraseOver += (r) => Util.PostToUi(this, new Action(() =>
             {
                 pbProgress.Position = 0;
                 pbProgress.Properties.DisplayFormat.FormatString = "写入{0}%";
             }));
             // writing is cleared for every result, so the button goes back to start mode. A result
             // other than OK, Error or Timeout shows no message.
-            flash.WriteOver += (r) => PostToUi(new Action(() =>
+            flash.WriteOver += (r) => Util.PostToUi(this, new Action(() =>
             {
                 writing = false;
                 btnWrite.Text = "确定";
@@ -224,21 +224,6 @@ namespace LorleDex
         private void WriteDone()
         {
             Util.ShowInfoMessage("写入数据成功", "提示", System.Windows.Forms.MessageBoxIcon.Information);
-        }
-
-        private void PostToUi(Action action)
-        {
-            if (IsDisposed || !IsHandleCreated)
-            {
-                return;
-            }
-            try
-            {
-                BeginInvoke(action);
-            }
-            catch (InvalidOperationException)
-            {
-            }
         }
 
         protected override void Dispose(bool disposing)
