@@ -384,7 +384,6 @@ namespace LorleDex
             if (isVerifying == false) return;
 
             // 回读校验
-            isVerifying = true;
             doneBytes = 0;
 
             while(doneBytes < totalBytes)
