@@ -178,6 +178,8 @@ namespace Tests
             Ui.Find<TextEdit>(property, "tbWindowLeft").Text = "200";
             Ui.Find<TextEdit>(property, "tbWindowWidth").Text = "1000";
             Ui.Find<TextEdit>(property, "tbCropWidth").Text = "640";
+            // A box emptied while editing reads as 0: a height of 0 is the full screen height.
+            Ui.Find<TextEdit>(property, "tbWindowHeight").Text = "";
             Ui.Find<SimpleButton>(property, "btnApply").PerformClick();
             Ui.Find<TextEdit>(property, "tbWindowTop").Text = "99";
             Ui.Find<SimpleButton>(property, "btnReset").PerformClick();
@@ -421,12 +423,13 @@ namespace Tests
             Sync();
             Assert.Equal(SourceType.DVI, controller.CurrentSource);
             Assert.Equal(1920, controller.GetWindow(1).width);
+            Assert.False(controller.GetWindow(1).isFreezed);
         }
     }
 
     /// <summary>
     /// The whole program: MainForm as Program.Main opens it, starting bin/UsbComm.exe from the
-    /// current directory. One MainForm serves all three tests (it binds UDP port 6868).
+    /// current directory. One MainForm serves all these tests (it binds UDP port 6868).
     /// </summary>
     public class ProcessorStartTests : IClassFixture<ProcessorStartTests.App>
     {
@@ -510,6 +513,29 @@ namespace Tests
             var image = (Bitmap)box.Image;
             // The DVI window's colour (the stand-in draws each source in its own).
             Assert.Equal(Color.FromArgb(0x20, 0x80, 0xC0).ToArgb(), image.GetPixel(image.Width / 2, image.Height / 4).ToArgb());
+            // The next frame replaces the picture and frees the one shown before.
+            Ui.Until(() => box.Image != image);
+            Assert.Throws<ArgumentException>(() => image.Width);
+        }
+
+        [Fact]
+        public void PreviewReceiverStoppedAndRunAgainBeforeTheNextPacketKeepsOneReceive()
+        {
+            var udp = (UdpReceiver)typeof(MainForm).GetField("udp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            var field = typeof(UdpReceiver).GetField("debugInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<DebugInfo> info = () => (DebugInfo)field.GetValue(udp);
+            // After a frame's closing command packet the stand-in sends nothing for 500 ms.
+            int frames = info().nCommandPacketNum;
+            Ui.Until(() => info().nCommandPacketNum != frames);
+            Thread.Sleep(100);
+            udp.Stop();
+            udp.Run();
+            udp.Stop();
+            Ui.Pump(1500);
+            // Stopped, the one pending receive takes the next packet and ends.
+            int packets = info().nDataPacketNum + info().nCommandPacketNum;
+            udp.Run();
+            Assert.Equal(1, packets);
         }
 
         [Fact]

@@ -527,7 +527,7 @@ namespace LorleDex
             window.top = top;
             window.width = width;
             window.height = height;
-            window.isFreezed = true;
+            window.isFreezed = false;
             UpdateWindow();
             return true;
         }

@@ -220,7 +220,9 @@ namespace LorleDex {
       if (r.Width < 1 || r.Height < 1) {
         return;
       }
+      var shown = windowBox.Image;
       windowBox.Image = (Image)bmp.Clone(r, bmp.PixelFormat);
+      shown?.Dispose();
       // schedule timeout
       lostCount = 0;
       previewTimer.Start();
@@ -276,6 +278,9 @@ namespace LorleDex {
     }
 
     void OnWindowChanged(byte id) {
+      if (id != 1) {
+        return;
+      }
       var window = controller.GetWindow(id);
       windowLeft = window.left;
       windowTop = window.top;

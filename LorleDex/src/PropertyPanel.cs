@@ -324,18 +324,17 @@ namespace LorleDex {
                 return;
             }
             // These locals shadow the fields, and the fields are reached through this. Parsing
-            // into int lets negative entries reach the checks below. int.Parse throws on text that
-            // is not an integer.
-            int screenWidth = int.Parse(tbScreenWidth.Text);
-            int screenHeight = int.Parse(tbScreenHeight.Text);
-            int windowLeft = int.Parse(tbWindowLeft.Text);
-            int windowTop = int.Parse(tbWindowTop.Text);
-            int windowWidth = int.Parse(tbWindowWidth.Text);
-            int windowHeight = int.Parse(tbWindowHeight.Text);
-            int cropLeft = int.Parse(tbCropLeft.Text);
-            int cropTop = int.Parse(tbCropTop.Text);
-            int cropWidth = int.Parse(tbCropWidth.Text);
-            int cropHeight = int.Parse(tbCropHeight.Text);
+            // into int lets negative entries reach the checks below. An emptied box reads as 0.
+            int.TryParse(tbScreenWidth.Text, out int screenWidth);
+            int.TryParse(tbScreenHeight.Text, out int screenHeight);
+            int.TryParse(tbWindowLeft.Text, out int windowLeft);
+            int.TryParse(tbWindowTop.Text, out int windowTop);
+            int.TryParse(tbWindowWidth.Text, out int windowWidth);
+            int.TryParse(tbWindowHeight.Text, out int windowHeight);
+            int.TryParse(tbCropLeft.Text, out int cropLeft);
+            int.TryParse(tbCropTop.Text, out int cropTop);
+            int.TryParse(tbCropWidth.Text, out int cropWidth);
+            int.TryParse(tbCropHeight.Text, out int cropHeight);
             Resolution maxResolution = Util.GetResolutionFromTiming(controller.OutputTiming);
             // A value below the minimum is raised without a message. A value above the output
             // resolution stops apply, shows the limit, and selects the offending box.
@@ -506,20 +505,20 @@ namespace LorleDex {
         }
 
         /// <summary>
-        /// Called from every TextChanged, so every box must hold an integer at that moment or
-        /// int.Parse throws. Values are compared after casting to ushort, the fields' type.
+        /// Called from every TextChanged, so a box may be empty while it is edited; it then reads
+        /// as 0. Values are compared after casting to ushort, the fields' type.
         /// </summary>
         private void UpdateButtonPanel() {
-            int screenWidth = int.Parse(tbScreenWidth.Text);
-            int screenHeight = int.Parse(tbScreenHeight.Text);
-            int windowLeft = int.Parse(tbWindowLeft.Text);
-            int windowTop = int.Parse(tbWindowTop.Text);
-            int windowWidth = int.Parse(tbWindowWidth.Text);
-            int windowHeight = int.Parse(tbWindowHeight.Text);
-            int cropLeft = int.Parse(tbCropLeft.Text);
-            int cropTop = int.Parse(tbCropTop.Text);
-            int cropWidth = int.Parse(tbCropWidth.Text);
-            int cropHeight = int.Parse(tbCropHeight.Text);
+            int.TryParse(tbScreenWidth.Text, out int screenWidth);
+            int.TryParse(tbScreenHeight.Text, out int screenHeight);
+            int.TryParse(tbWindowLeft.Text, out int windowLeft);
+            int.TryParse(tbWindowTop.Text, out int windowTop);
+            int.TryParse(tbWindowWidth.Text, out int windowWidth);
+            int.TryParse(tbWindowHeight.Text, out int windowHeight);
+            int.TryParse(tbCropLeft.Text, out int cropLeft);
+            int.TryParse(tbCropTop.Text, out int cropTop);
+            int.TryParse(tbCropWidth.Text, out int cropWidth);
+            int.TryParse(tbCropHeight.Text, out int cropHeight);
             bool isChanged = false;
             if (this.screenWidth != (ushort)screenWidth) {
                 isChanged = true;

@@ -79,7 +79,7 @@ namespace LorleDex
 
                 int address = Convert.ToInt32(line.Substring(3, 4), 16);
                 address -= OFFSET;
-                if (address < 0)
+                if (address < 0 || address + length > data.Length)
                 {
                     Util.ShowDebugError("地址错误: " + line);
                     return false;

@@ -36,6 +36,10 @@ namespace LorleDex
         //--------------------------------------------------------------------
         private bool isRunning;
         private bool isUpdating;
+        /// <summary>
+        /// A BeginReceive is pending or its callback runs; read and set under lock (udp).
+        /// </summary>
+        private bool isReceiving;
 
         //--------------------------------------------------------------------
         // 画面数据定义
@@ -100,8 +104,13 @@ namespace LorleDex
             debugInfo.nGoodFrameNum = 0;
             debugInfo.nBadFrameNum = 0;
             debugInfo.nDisplayFrameNum = 0;
-            // 启动监听
-            udp.BeginReceive(recv, null);
+            // 启动监听: a receive left pending by Stop carries on, so only one chain runs.
+            lock (udp) {
+                if (!isReceiving) {
+                    isReceiving = true;
+                    udp.BeginReceive(recv, null);
+                }
+            }
         }
 
         //--------------------------------------------------------------------
@@ -206,9 +215,12 @@ namespace LorleDex
             }
 
             // 再次监听数据
-            if (isRunning) {
-                udp.BeginReceive(recv, null);
-            }                    
+            lock (udp) {
+                isReceiving = isRunning;
+                if (isRunning) {
+                    udp.BeginReceive(recv, null);
+                }
+            }
         }
 
         //--------------------------------------------------------------------
@@ -243,6 +255,7 @@ namespace LorleDex
                     Thread.Sleep(1);
                 }
                 gch.Free();
+                bmp.Dispose();
             }
             isUpdating = false;
         }
